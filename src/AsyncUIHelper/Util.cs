@@ -12,7 +12,7 @@ namespace AsyncUIHelper
         /// This is called when VS.NET is trying to render a UserControl at DESIGN-TIME
         /// Another method could be user as well
         /// </summary>
-        public static void InvokeDelegateOnCorrectThread(Delegate method, Object[] args)
+        public static void InvokeDelegateOnCorrectThread(Delegate method, params Object[] args)
         {
             // A null delegate means there are no subscribers, so nothing runs.
             if (method != null) // If there are some subscribers...)

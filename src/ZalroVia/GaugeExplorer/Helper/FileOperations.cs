@@ -124,10 +124,9 @@ using System.IO;
                 string sStub = GetFolderName(p_Path);
                 if (sStub.Length > 0)
                 {
-                    // Cuts from the original p_Path. Lengths match the normalised form because
-                    // only single characters are swapped. E.g. "c:\g\panel" becomes "c:\g\", then
-                    // "c:\g".
-                    sStub = p_Path.Substring(0, p_Path.Length - sStub.Length);
+                    // Cuts from the normalised form, so a '/' path loses its trailing separator
+                    // too. E.g. "c:\g\panel" becomes "c:\g\", then "c:\g".
+                    sStub = sFolder.Substring(0, sFolder.Length - sStub.Length);
                     if (sStub.EndsWith(DirectorySeparator)) sStub = sStub.Substring(0, sStub.Length - 1);
 
                     sFolder = sStub;
