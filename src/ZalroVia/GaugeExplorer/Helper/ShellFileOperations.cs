@@ -6,6 +6,17 @@ using ShellLib;
 namespace ZalroVia.GaugeExplorer.Helper
 {
 	/// <summary>
+	/// The file operations ShellFileOperations performs
+	/// </summary>
+	public enum ESFOAction
+	{
+		eNone,
+		eCopy,
+		eMove,
+		eDelete
+	}
+
+	/// <summary>
 	/// Copy/Move files using shell API
 	/// This implementation will (so far) allow only 1 file to be copied/moved
 	/// </summary>
