@@ -2,6 +2,12 @@ using System;
 using System.Collections;
 namespace ZalroVia.GaugeExplorer {
 	/// <summary>
+	/// A settings page that can tell whether its values are usable.
+	/// </summary>
+	public interface IGESettings {
+		bool Check(out string p_Info);
+	}
+	/// <summary>
 	/// Process-wide singleton that holds every settings page under its Name, so that they can all
 	/// be validated together.
 	/// </summary>

@@ -9,6 +9,27 @@ using System.Diagnostics;
 
 namespace ZalroVia.GaugeExplorer
 {
+  public enum EGaugeType
+  {
+    eUnknown,
+    eGaugefile,
+    eCabinetfile,
+    eXMLFolder,
+    eOtherFormat
+  }
+
+  public enum EGaugeLocation
+  {
+    eUnknown,
+    eGaugeFolder,
+    eGaugeSubfolder,
+    eBackupFolder,
+    eBackupSubfolder,
+    ePanelFolder,
+    ePanelSubfolder,
+    eAnyFolder
+  }
+
   /// <summary>
   /// Summary description for Gauge.
   /// </summary>

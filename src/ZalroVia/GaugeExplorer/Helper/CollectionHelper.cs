@@ -445,6 +445,128 @@ namespace ZalroVia.GaugeExplorer.Helper
         }
     }
     
+    /// <summary>
+    /// A folder path; the editor adds a folder-browse button.
+    /// </summary>
+    [Editor(typeof(BrowseFolderEditor),typeof(System.Drawing.Design.UITypeEditor))]
+    public class FolderString
+    {
+        private string m_sValue;
+
+        [
+         Editor(typeof(BrowseFolderEditor),typeof(System.Drawing.Design.UITypeEditor)),
+         BrowsableAttribute(true),
+         DescriptionAttribute("The path of the Folder")
+        ]
+        public string Path
+        {
+            get { return m_sValue; }
+            set { m_sValue = value; }
+        }
+
+        public FolderString()
+        {
+            m_sValue = "";
+        }
+
+        public FolderString(string p_sFolder)
+        {
+            m_sValue = p_sFolder;
+        }
+
+        public override string ToString()
+        {
+            return m_sValue != null ? m_sValue : "";
+        }
+
+        /// <summary>
+        /// Hidden from the grid. It checks the disk on every read.
+        /// </summary>
+        [BrowsableAttribute(false)]
+        public bool Exist
+        {
+            get
+            {
+                return FileOperations.FolderExists(m_sValue);
+            }
+        }
+    }
+
+    [TypeConverter(typeof(FolderCollectionConverter))]
+    [Editor(typeof(FolderCollectionEditor),typeof(System.Drawing.Design.UITypeEditor))]
+    public class FolderCollection : System.Collections.CollectionBase
+    {
+        public FolderCollection()
+        {
+        }
+
+        /// <summary>
+        /// Folders from their INI text, paths joined with ';'; "" gives an empty collection.
+        /// </summary>
+        public FolderCollection(string p_IniString)
+        {
+            if (p_IniString != null && p_IniString.Length > 0)
+            {
+                foreach (string sFolder in p_IniString.Split(';'))
+                {
+                    this.Add(new FolderString(sFolder));
+                }
+            }
+        }
+
+        public void Add(FolderString p_Folder)
+        {
+            this.List.Add(p_Folder);
+        }
+
+        public FolderString this[int index]
+        {
+            get { return (FolderString) this.List[index]; }
+            set { this.List[index] = value; }
+        }
+
+        /// <summary>
+        /// The paths joined with ';', as the INI file stores them.
+        /// </summary>
+        public string GetIniString()
+        {
+            string s = "";
+            for (int i = 0; i < this.Count; i++)
+            {
+                if (i > 0) s += ";";
+                s += this[i].Path;
+            }
+            return s;
+        }
+    }
+
+    /// <summary>
+    /// Shows the folders in the grid as their INI text and takes them back from it.
+    /// </summary>
+    public class FolderCollectionConverter : TypeConverter
+    {
+        public override bool CanConvertFrom(ITypeDescriptorContext context, System.Type sourceType)
+        {
+            return sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context,
+            System.Globalization.CultureInfo culture, object value, System.Type destinationType)
+        {
+            if (destinationType == typeof(string) && value is FolderCollection)
+                return ((FolderCollection) value).GetIniString();
+            return base.ConvertTo(context, culture, value, destinationType);
+        }
+
+        public override object ConvertFrom(ITypeDescriptorContext context,
+            System.Globalization.CultureInfo culture, object value)
+        {
+            if (value is string)
+                return new FolderCollection((string) value);
+            return base.ConvertFrom(context, culture, value);
+        }
+    }
+
     //
     // Editor
     //
@@ -457,5 +579,15 @@ namespace ZalroVia.GaugeExplorer.Helper
         {
         }
 
+    }
+
+    /// <summary>
+    /// Adds and removes the folders of a FolderCollection.
+    /// </summary>
+    public class FolderCollectionEditor : System.ComponentModel.Design.CollectionEditor
+    {
+        public FolderCollectionEditor() : base(typeof(FolderCollection))
+        {
+        }
     }
 }
