@@ -27,8 +27,7 @@ namespace GaugeExplorer.Tests
 			Assert.Equal(1, l_Analyzer.MaxUnusedGauges);
 			Assert.Equal(1, l_Analyzer.MaxMissingGauges);
 
-			Assert.Equal(1, l_Analyzer.PanelCollection.Panels.Count);
-			Panel l_Panel = (Panel)new ArrayList(l_Analyzer.PanelCollection.Panels.Values)[0];
+			Panel l_Panel = (Panel)Assert.Single(l_Analyzer.PanelCollection.Panels.Values);
 			Assert.Equal(2, (int)l_Panel.UsedGauges["a"]);
 			Assert.Equal(new string[] { "missing" }, new ArrayList(l_Panel.MissingGauges.Keys).ToArray());
 			Assert.Equal("b.gau", ((Gauge)l_Analyzer.GetUnusedGauges()[0]).Name);

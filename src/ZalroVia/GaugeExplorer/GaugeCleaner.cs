@@ -89,8 +89,8 @@ namespace ZalroVia.GaugeExplorer
     }
 
       /// <summary>
-      /// Runs on a worker thread, yet shows the confirm dialog and raises GUI events directly from
-      /// it.
+      /// Runs on a worker thread; the confirm dialog is shown on the parent form's thread, while
+      /// the GUI events are raised directly from the worker.
       /// </summary>
       public void CleaningMoveProcedure()
       {
@@ -202,7 +202,7 @@ namespace ZalroVia.GaugeExplorer
                                       if (enumGauge.GaugeType == EGaugeType.eXMLFolder)
                                       {
                                           cdDlg = new ConfirmMoveDialog
-                                            ("A Gauge with the same name already exists in the backup folder!\\nWhat shall I do now?",
+                                            ("A Gauge with the same name already exists in the backup folder!\nWhat shall I do now?",
                                              enumGauge.Path, "-", enumGauge.FileInfo.LastWriteTime.ToString(),
                                              sNewPath, "-", fsiNew.LastWriteTime.ToString(),
                                              ConfirmMoveDialog.EDefaultAction.eMove);
@@ -213,12 +213,12 @@ namespace ZalroVia.GaugeExplorer
                                           // can be shown side by side.
                                           FileVersionInfo oldFVI = FileVersionInfo.GetVersionInfo(sNewPath);
                                           cdDlg = new ConfirmMoveDialog
-                                            ("A Gauge with the same name already exists in the backup folder!\\nWhat shall I do now?",
+                                            ("A Gauge with the same name already exists in the backup folder!\nWhat shall I do now?",
                                              enumGauge.Path, enumGauge.FileVersionInfo.ProductVersion, enumGauge.FileInfo.LastWriteTime.ToString(),
                                              sNewPath, oldFVI.ProductVersion, fsiNew.LastWriteTime.ToString(),
                                              ConfirmMoveDialog.EDefaultAction.eMove);
                                       }
-                                      cdDlg.ShowDialog(m_ParentForm);
+                                      ShowDialog(cdDlg);
 
                                       // Dialog results map as follows: OK replaces, Yes deletes
                                       // the source, Ignore skips, Retry moves under an indexed
@@ -503,7 +503,7 @@ namespace ZalroVia.GaugeExplorer
               else if (GESettingsActions.Instance.DeleteReadonly == GESettingsActions.EActionType.eAsk)
               {
                 ConfirmDeleteDialog oDlg = new ConfirmDeleteDialog(enumGauge.Path);
-                oDlg.ShowDialog(m_ParentForm);
+                ShowDialog(oDlg);
                 if (oDlg.DialogResult == DialogResult.Abort)
                 {
                   WhileMessage(true, enumGauge, "Aborted!!", "Aborted!", iProgress);
@@ -610,6 +610,17 @@ namespace ZalroVia.GaugeExplorer
         bCancel = args.CancelOperation;
       }
       return (bCancel);
+    }
+
+    /// <summary>
+    /// Shows p_Dialog modal over the parent form, on the thread that owns the parent form.
+    /// </summary>
+    private void ShowDialog(Form p_Dialog)
+    {
+      if (m_ParentForm != null && m_ParentForm.InvokeRequired)
+        m_ParentForm.Invoke(new MethodInvoker(delegate { p_Dialog.ShowDialog(m_ParentForm); }));
+      else
+        p_Dialog.ShowDialog(m_ParentForm);
     }
 
     #endregion RUN methodes

@@ -138,6 +138,7 @@ namespace ZalroVia.GaugeExplorer
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			m_TaskbarNotifier = new TaskbarNotifier();
 		}
 
 		/// <summary>
@@ -2148,8 +2149,7 @@ namespace ZalroVia.GaugeExplorer
         }
 		public void NotifiyTaskbar(object sender, string p_sText)
 		{
-			// m_TaskbarNotifier is never created in the code shown, so enabling this setting
-			// reaches Show on a null field.
+			// The popup is created with the form, so it is ready for every scan step's end.
 			if (GESettings.Instance.NotifyTaskbar)
 			{
 				m_TaskbarNotifier.Show("Info", p_sText,500,3000,500);

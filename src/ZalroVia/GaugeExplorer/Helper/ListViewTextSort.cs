@@ -61,4 +61,20 @@ namespace ZalroVia.GaugeExplorer.Helper
             return string.Compare(lhs, rhs, false);
         }
     }
+
+    /// <summary>
+    /// Compares the texts as whole numbers.
+    /// </summary>
+    public class ListViewInt32Sort : ListViewTextSort
+    {
+        public ListViewInt32Sort(int sortColumn, bool ascending)
+            : base(sortColumn, ascending)
+        {
+        }
+
+        protected override int OnCompare(string lhs, string rhs)
+        {
+            return Int32.Parse(lhs).CompareTo(Int32.Parse(rhs));
+        }
+    }
 }
