@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZalroVia.GaugeExplorer;
@@ -83,6 +85,47 @@ namespace GaugeExplorer.Tests
 				ListView l_List = Field<ListView>(l_Details, "m_ListViewUsedGauges");
 				Assert.Equal(new string[] { "2", "9", "10" }, ClickColumn(l_List, 2));
 				Assert.Equal(new string[] { "10", "9", "2" }, ClickColumn(l_List, 2));
+			}
+		}
+
+		[Fact]
+		public void MainWindowStartsDisabledAndSortsGaugesByNumberAndDate()
+		{
+			SimTree l_Tree = new SimTree();
+			GESettings.Instance.AutoStartScanning = false;
+			File.WriteAllText(Path.Combine(l_Tree.Gauges, "n.gau"), "n");
+			for (int i = 0; i < 10; i++)
+				File.WriteAllLines(Path.Combine(Directory.CreateDirectory(Path.Combine(l_Tree.Root, "Aircraft", "p" + i, "panel")).FullName, "Panel.cfg"),
+					new string[] { "[Window00]", "gauge00=b!x, 1, 1", i < 9 ? "gauge01=n!x, 1, 1" : "" });
+			File.SetLastWriteTime(Path.Combine(l_Tree.Gauges, "a.gau"), new DateTime(2019, 10, 1));
+			File.SetLastWriteTime(Path.Combine(l_Tree.Gauges, "b.gau"), new DateTime(2020, 2, 1));
+			using (GaugeExplorerMainForm l_Form = new GaugeExplorerMainForm())
+			{
+				l_Form.Show();
+				Assert.False(Field<ToolBarButton>(l_Form, "m_ToolBarButtonDetails").Enabled);
+				Assert.False(Field<ToolBarButton>(l_Form, "m_ToolBarButtonProperties").Enabled);
+				Assert.False(Field<ToolBarButton>(l_Form, "m_ToolBarButtonEdit").Enabled);
+
+				typeof(GaugeExplorerMainForm).GetMethod("RescanGauges", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(l_Form, null);
+				DateTime l_End = DateTime.Now.AddSeconds(60);
+				while (Field<ScanBase>(l_Form, "m_CurrentScan") != null && DateTime.Now < l_End)
+				{
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				Field<TabControl>(l_Form, "m_TabControl").SelectedTab = Field<TabPage>(l_Form, "m_TabPageGauges");
+				Application.DoEvents();
+				ListView l_List = Field<ListView>(l_Form, "m_ListViewGauges");
+				Assert.Equal(6, l_List.Items.Count);
+
+				string[] l_Used = ClickColumn(l_List, 2);
+				Assert.Equal(l_Used.OrderBy(int.Parse), l_Used);
+				Assert.Equal(new string[] { "9", "10" }, l_Used.Skip(4));
+
+				string[] l_Created = ClickColumn(l_List, 6);
+				Assert.Equal(l_Created.OrderBy(DateTime.Parse), l_Created);
+				string[] l_Names = l_List.Items.Cast<ListViewItem>().Select(l_Item => l_Item.Text).ToArray();
+				Assert.True(Array.IndexOf(l_Names, "a.gau") < Array.IndexOf(l_Names, "b.gau"));
 			}
 		}
 	}

@@ -139,6 +139,23 @@ namespace ZalroVia.GaugeExplorer
 			//
 			InitializeComponent();
 			m_TaskbarNotifier = new TaskbarNotifier();
+
+			// One sort type per column, in column order: Name, Type, Used, Used in, Location,
+			// Path, Created, Version, Company, Language.
+			m_ListViewGaugesSortManager = new ListViewSortManager(m_ListViewGauges, new Type[] {typeof(ListViewTextSort), typeof(ListViewTextSort),
+				typeof(ListViewInt32Sort), typeof(ListViewInt32Sort), typeof(ListViewTextSort), typeof(ListViewTextSort), typeof(ListViewDateSort),
+				typeof(ListViewTextSort), typeof(ListViewTextSort), typeof(ListViewTextSort) });
+			// The panel file name, the gauge count and the missing count.
+			m_ListViewPanelsSortManager = new ListViewSortManager(m_ListViewPanels, new Type[] {typeof(ListViewTextSort), typeof(ListViewInt32Sort), typeof(ListViewInt32Sort)});
+			// Name, Type, the count of used panel files, Location and Path.
+			m_ListViewUsedSortManager = new ListViewSortManager(m_ListViewUsedGauges, new Type[] {typeof(ListViewTextSort), typeof(ListViewTextSort),
+				typeof(ListViewInt32Sort), typeof(ListViewTextSort), typeof(ListViewTextSort) });
+			m_ListViewUnusedSortManager = new ListViewSortManager(m_ListViewUnusedGauges, new Type[] {typeof(ListViewTextSort), typeof(ListViewTextSort),
+				typeof(ListViewTextSort), typeof(ListViewTextSort) });
+			m_ListViewMissingSortManager = new ListViewSortManager(m_ListViewMissingGauges, new Type[] {typeof(ListViewTextSort), typeof(ListViewTextSort) });
+			m_ListViewBackupSortManager = new ListViewSortManager(m_ListViewBackuped, new Type[] {typeof(ListViewTextSort), typeof(ListViewTextSort) });
+
+			UpdateEnableState();
 		}
 
 		/// <summary>

@@ -77,4 +77,20 @@ namespace ZalroVia.GaugeExplorer.Helper
             return Int32.Parse(lhs).CompareTo(Int32.Parse(rhs));
         }
     }
+
+    /// <summary>
+    /// Compares the texts as dates in the current culture.
+    /// </summary>
+    public class ListViewDateSort : ListViewTextSort
+    {
+        public ListViewDateSort(int sortColumn, bool ascending)
+            : base(sortColumn, ascending)
+        {
+        }
+
+        protected override int OnCompare(string lhs, string rhs)
+        {
+            return DateTime.Parse(lhs).CompareTo(DateTime.Parse(rhs));
+        }
+    }
 }
