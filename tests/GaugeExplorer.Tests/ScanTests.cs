@@ -1,6 +1,8 @@
 using System.Collections;
+using System.IO;
 using Xunit;
 using ZalroVia.GaugeExplorer;
+using ZalroVia.GaugeExplorer.Helper;
 
 namespace GaugeExplorer.Tests
 {
@@ -32,6 +34,40 @@ namespace GaugeExplorer.Tests
 			Assert.Equal(new string[] { "missing" }, new ArrayList(l_Panel.MissingGauges.Keys).ToArray());
 			Assert.Equal("b.gau", ((Gauge)l_Analyzer.GetUnusedGauges()[0]).Name);
 			Assert.Equal("old.gau", ((Gauge)l_Analyzer.GetBackupGauges()[0]).Name);
+		}
+
+		[Fact]
+		public void PanelScanReadsAdditionalFoldersSkipsAliasesAndReportsMissingFolders()
+		{
+			SimTree l_Tree = new SimTree();
+			string l_Extra = Path.Combine(l_Tree.Root, "extra");
+			string l_Missing = Path.Combine(l_Tree.Root, "nowhere");
+			File.WriteAllLines(Path.Combine(Directory.CreateDirectory(Path.Combine(l_Extra, "plane2", "panel")).FullName, "Panel.cfg"),
+				new string[] { "[Window Titles]", "gauge00=c!Title", "[VCockpit01]", "gauge00=b!Lamp, 1, 1" });
+			File.WriteAllLines(Path.Combine(Directory.CreateDirectory(Path.Combine(l_Extra, "copy", "panel")).FullName, "Panel.cfg"),
+				new string[] { "[fltsim]", "alias=plane2/panel", "[Window00]", "gauge00=a!Airspeed, 1, 1" });
+			GESettings.Instance.AdditionalAircraftFolders = new FolderCollection(l_Extra + ";" + l_Missing);
+			ArrayList l_Errors = new ArrayList();
+			PanelCollection l_Panels = new PanelCollection();
+
+			SimTree.Run(l_Panels, delegate(object sender, GuiInformationServicesEventArgs e) { if (e.Exception != null) l_Errors.Add(e.Message); });
+
+			Assert.Equal(2, l_Panels.Panels.Count);
+			Panel l_Plane2 = null;
+			foreach (Panel l_Panel in l_Panels.Panels.Values)
+				if (l_Panel.Path.Contains("plane2")) l_Plane2 = l_Panel;
+			Assert.Equal(new object[] { "b" }, new ArrayList(l_Plane2.UsedGauges.Keys).ToArray());
+			Assert.Contains(l_Missing + " does not exist!!", (string)Assert.Single(l_Errors));
+		}
+
+		[Fact]
+		public void StopScanEndsTheGaugeScanAsAborted()
+		{
+			new SimTree();
+			GaugeCollection l_Gauges = new GaugeCollection();
+			GuiInformationServicesEventArgs l_End = SimTree.Run(l_Gauges, delegate(object sender, GuiInformationServicesEventArgs e) { l_Gauges.StopScan(); });
+			Assert.True(l_End.Aborted);
+			Assert.Single(l_Gauges.Gauges);
 		}
 	}
 }

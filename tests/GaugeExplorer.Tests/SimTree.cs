@@ -48,12 +48,12 @@ namespace GaugeExplorer.Tests
 		/// <summary>
 		/// Runs one scan step on a pool thread, as the main window does, and waits for its end.
 		/// </summary>
-		public static GuiInformationServicesEventArgs Run(ScanBase p_Scan)
+		public static GuiInformationServicesEventArgs Run(ScanBase p_Scan, GuiInformationServices.WhileWorkingDelegate p_While = null)
 		{
 			ManualResetEvent l_Done = new ManualResetEvent(false);
 			GuiInformationServicesEventArgs l_End = null;
 			GuiInformationServices l_Services = new GuiInformationServices(null,
-				delegate(object sender, GuiInformationServicesEventArgs e) { l_End = e; l_Done.Set(); }, null);
+				delegate(object sender, GuiInformationServicesEventArgs e) { l_End = e; l_Done.Set(); }, p_While);
 			ThreadPool.QueueUserWorkItem(new WaitCallback(p_Scan.StartScan), l_Services);
 			Assert.True(l_Done.WaitOne(30000), "the scan did not end");
 			return l_End;
