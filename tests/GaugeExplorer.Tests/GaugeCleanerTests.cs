@@ -1,6 +1,8 @@
+using System;
 using System.Collections;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 using ZalroVia.GaugeExplorer;
 using ZalroVia.GaugeExplorer.Helper;
@@ -41,6 +43,33 @@ namespace GaugeExplorer.Tests
 			Assert.Equal(new object[] { "b.gau: Deleted" }, Clean(l_Tree, GaugeCleaner.ECleaningType.eDelete).ToArray());
 			Assert.False(File.Exists(Path.Combine(l_Tree.Gauges, "b.gau")));
 			Assert.False(File.Exists(Path.Combine(l_Tree.Backup, "b.gau")));
+		}
+
+		[Fact]
+		public void DialogDeletesHundredCheckedGaugesWithoutHanging()
+		{
+			SimTree l_Tree = new SimTree();
+			GESettings.Instance.UseRecycleBin = false;
+			for (int i = 0; i < 100; i++)
+				File.WriteAllText(Path.Combine(l_Tree.Gauges, "u" + i + ".gau"), "u");
+			// A worker that touches the dialog can lock up the whole display connection, so the
+			// pump below never returns; this ends the test run instead of hanging it.
+			using (new System.Threading.Timer(delegate { Environment.FailFast("cleaning hung the dialog"); }, null, 90000, Timeout.Infinite))
+			using (DeleteMoveDialog l_Dialog = new DeleteMoveDialog(l_Tree.Scan()))
+			{
+				l_Dialog.Show();
+				ScreensTests.Field<Button>(l_Dialog, "buttonSelectAll").PerformClick();
+				Button l_Start = ScreensTests.Field<Button>(l_Dialog, "m_ButtonStartDelete");
+				Button l_Close = ScreensTests.Field<Button>(l_Dialog, "m_ButtonClose");
+				DateTime l_End = DateTime.Now.AddSeconds(60);
+				while (!l_Start.Enabled && DateTime.Now < l_End)
+					Application.DoEvents();
+				l_Start.PerformClick();
+				while (!l_Close.Enabled && DateTime.Now < l_End)
+					Application.DoEvents();
+				Assert.True(l_Close.Enabled, "cleaning did not end");
+			}
+			Assert.Equal(new string[] { Path.Combine(l_Tree.Gauges, "a.gau") }, Directory.GetFiles(l_Tree.Gauges, "*.gau"));
 		}
 
 		[Fact]

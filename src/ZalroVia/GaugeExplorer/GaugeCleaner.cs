@@ -89,8 +89,8 @@ namespace ZalroVia.GaugeExplorer
     }
 
       /// <summary>
-      /// Runs on a worker thread; the confirm dialog is shown on the parent form's thread, while
-      /// the GUI events are raised directly from the worker.
+      /// Runs on a worker thread; the confirm dialog is shown on the parent form's thread and the
+      /// GUI events are raised on the thread of the control that handles them.
       /// </summary>
       public void CleaningMoveProcedure()
       {
@@ -100,7 +100,7 @@ namespace ZalroVia.GaugeExplorer
           {
               GuiInformationServicesEventArgs args = new GuiInformationServicesEventArgs();
               args.Progress = new GuiProgressBarSettings(0, this.m_UnusedGauges.Count, iProgress);
-              m_GuiInfo.BeginWorking(this, args);
+              AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(m_GuiInfo.BeginWorking, this, args);
           }
 
           bool bQuit = false;
@@ -374,7 +374,7 @@ namespace ZalroVia.GaugeExplorer
               // Progress is reported as full at the end, even when the run was aborted or gauges
               // were skipped.
               args.Progress = new GuiProgressBarSettings(0, this.m_UnusedGauges.Count, this.m_UnusedGauges.Count);
-              m_GuiInfo.EndWorking(this, args);
+              AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(m_GuiInfo.EndWorking, this, args);
           }
       }
 
@@ -450,7 +450,7 @@ namespace ZalroVia.GaugeExplorer
       {
         GuiInformationServicesEventArgs args = new GuiInformationServicesEventArgs();
         args.Progress = new GuiProgressBarSettings(0, this.m_UnusedGauges.Count, iProgress);
-        m_GuiInfo.BeginWorking(this, args);
+        AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(m_GuiInfo.BeginWorking, this, args);
       }
 
       bool bQuit = false;
@@ -577,7 +577,7 @@ namespace ZalroVia.GaugeExplorer
       {
         GuiInformationServicesEventArgs args = new GuiInformationServicesEventArgs();
         args.Progress = new GuiProgressBarSettings(0, this.m_UnusedGauges.Count, this.m_UnusedGauges.Count);
-        m_GuiInfo.EndWorking(this, args);
+        AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(m_GuiInfo.EndWorking, this, args);
       }
     }
 
@@ -606,7 +606,7 @@ namespace ZalroVia.GaugeExplorer
         args.Message2 = p_Messag2;
         args.Progress = new GuiProgressBarSettings(p_iProgress);
 
-        m_GuiInfo.WhileWorking(this, args);
+        AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(m_GuiInfo.WhileWorking, this, args);
         bCancel = args.CancelOperation;
       }
       return (bCancel);
