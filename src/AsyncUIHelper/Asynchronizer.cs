@@ -83,8 +83,8 @@ namespace AsyncUIHelper
             this.state = asyncState;
 
             // Only a target whose type derives from Control is captured; otherwise cntrl stays
-            // null. A static callback has a null Target and throws here.
-            if (callBack.Target.GetType().IsSubclassOf(typeof(Control)))
+            // null, as it does for a static callback, whose Target is null.
+            if (callBack.Target != null && callBack.Target.GetType().IsSubclassOf(typeof(Control)))
             {
                 this.cntrl = (Control)callBack.Target;
             }

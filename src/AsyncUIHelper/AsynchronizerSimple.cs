@@ -21,7 +21,7 @@ namespace AsyncUIHelper
         protected Control cntrl = null;
 
         /// <summary>
-        /// Holds only the most recent result; every BeginInvoke overwrites it.
+        /// Holds the most recent result; each BeginInvoke works on its own local result.
         /// </summary>
         protected AsynchronizerResult simpleSyncInvokeResult = null;
 
@@ -37,8 +37,8 @@ namespace AsyncUIHelper
             this.state = asyncState;
 
             // Only a target whose type derives from Control is captured; a static callback has a
-            // null Target and throws here.
-            if (callBack.Target.GetType().IsSubclassOf(typeof(Control)))
+            // null Target and captures none.
+            if (callBack.Target != null && callBack.Target.GetType().IsSubclassOf(typeof(Control)))
             {
                 this.cntrl = (Control)callBack.Target;
             }
@@ -54,10 +54,10 @@ namespace AsyncUIHelper
             this.asyncCallBack = callBack;
             this.state = asyncState;
  
-            //Check if the callBack is safe
-            if (callBackIsSafe)
+            //A callback that is not safe on a work thread is marshalled to its control
+            if (!callBackIsSafe)
             {
-                if (callBack.Target.GetType().IsSubclassOf(typeof(Control)))
+                if (callBack.Target != null && callBack.Target.GetType().IsSubclassOf(typeof(Control)))
                 {
                     this.cntrl = (Control)callBack.Target;
                 }
@@ -90,18 +90,21 @@ namespace AsyncUIHelper
         /// </SUMMARY>
         public IAsyncResult BeginInvoke(Delegate method, Object[] args)
         {
-            this.simpleSyncInvokeResult = new AsynchronizerResult(
+            AsynchronizerResult result = new AsynchronizerResult(
                     method, 
                     args, 
                     asyncCallBack,
                     state,
                     this,
                     cntrl);
+            this.simpleSyncInvokeResult = result;
 
-            inv = new Invoker(simpleSyncInvokeResult.DoInvoke);
+            Invoker invoker = new Invoker(result.DoInvoke);
+            inv = invoker;
             // The Invoker is given no completion callback of its own; state travels as its async
-            // state.
-            return inv.BeginInvoke( method, args, null, state);
+            // state. The caller gets the AsynchronizerResult, which EndInvoke waits on.
+            invoker.BeginInvoke( method, args, null, state);
+            return result;
         }
         public object EndInvoke(IAsyncResult result)
         {

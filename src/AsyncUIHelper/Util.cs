@@ -24,8 +24,8 @@ namespace AsyncUIHelper
                 // Subscribers run one at a time in invocation-list order.
                 foreach (Delegate callBack in delegates)
                 {
-                    //Check for the correct type
-                    if (callBack.Target.GetType().IsSubclassOf(typeof(Control)))
+                    //Check for the correct type; a static handler has no Target and runs directly
+                    if (callBack.Target != null && callBack.Target.GetType().IsSubclassOf(typeof(Control)))
                     {
                         try
                         {

@@ -454,12 +454,16 @@ namespace GaugeExplorer
 			// The prefix reads total first, then selected. Example: 12 rows with 5 checked shows
 			// "(12/5)".
 			m_LabelInfo.Text ="(" + iTotal + "/" + iSelected  + ") Total of " + iTotal + " Gauges to delete. " + iSelected + " are selected";
-			// Start buttons are only ever enabled here, never disabled, so unchecking every row
-			// leaves them enabled.
+			// Start buttons are enabled only while at least one row is checked.
 			if(m_ListViewUnusedGauges.CheckedItems.Count > 0)
 			{
 				m_ButtonStartDelete.Enabled = true;
 				m_ButtonStartMove.Enabled = true;
+			}
+			else
+			{
+				m_ButtonStartDelete.Enabled = false;
+				m_ButtonStartMove.Enabled = false;
 			}
 		}
 		private void OnOptions(object sender, System.EventArgs e)
@@ -513,6 +517,7 @@ namespace GaugeExplorer
 		private void OnStartDelete(object sender, System.EventArgs e)
 		{
 			m_bModified = true;
+			m_bStopPressed = false;
 			m_ButtonStartDelete.Enabled = false;
 			m_ButtonStartMove.Enabled = false;
 			m_ButtonStop.Enabled = true;
@@ -526,6 +531,7 @@ namespace GaugeExplorer
 		private void OnStartMove(object sender, System.EventArgs e)
 		{
 			m_bModified = true;
+			m_bStopPressed = false;
 			m_ButtonStartDelete.Enabled = false;
 			m_ButtonStartMove.Enabled = false;
 			m_ButtonStop.Enabled = true;

@@ -264,13 +264,14 @@ namespace GaugeExplorer
 
 		private void GetFSPathFromRegistry()
 		{
+			RegistryKey l_Rk = null;
+			RegistryKey l_Rk2 = null;
 			try
 			{
 				// Versions are tried newest first, so when several simulators are installed the
 				// newest registered one wins. If "EXE Path" is absent, ToString throws and the
 				// catch leaves m_FSPath unchanged.
-				RegistryKey l_Rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Microsoft Games\\Flight Simulator");
-				RegistryKey l_Rk2;
+				l_Rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Microsoft Games\\Flight Simulator");
 				if (l_Rk != null)
 				{
 					// Flightsimulator 2004
@@ -294,6 +295,12 @@ namespace GaugeExplorer
 				}
 			}
 			catch{}
+			finally
+			{
+				// The opened keys are released on every path, the early returns included.
+				if (l_Rk2 != null) l_Rk2.Close();
+				if (l_Rk != null) l_Rk.Close();
+			}
 		}
 
         /// <summary>

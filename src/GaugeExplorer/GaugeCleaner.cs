@@ -226,8 +226,9 @@ namespace GaugeExplorer
 												ConfirmMoveDialog.EDefaultAction.eMove);
 										}
 
-										// The command was shown
-										dlg.ShowDialog(m_ParentForm);
+										// The command is shown on the parent form's thread, then released
+										m_ParentForm.Invoke(new MethodInvoker(delegate { dlg.ShowDialog(m_ParentForm); }));
+										dlg.Dispose();
 												
 										// Cancel Operation
 										if(dlg.DialogResult == System.Windows.Forms.DialogResult.Abort)
@@ -310,9 +311,11 @@ namespace GaugeExplorer
 										{
 											// Check Version
 											System.Diagnostics.FileVersionInfo fviTarget = System.Diagnostics.FileVersionInfo.GetVersionInfo(strNewPath);
-											// Versions are compared as strings, so the order is by
-											// character: "10.0" sorts before "9.0".
-											if(gauge.FileVersionInfo.ProductVersion.CompareTo(fviTarget.ProductVersion) <= 0)
+											// Versions are compared part by part as numbers, so
+											// "10.0" is newer than "9.0".
+											System.Diagnostics.FileVersionInfo fviGauge = gauge.FileVersionInfo;
+											if(new Version(fviGauge.ProductMajorPart, fviGauge.ProductMinorPart, fviGauge.ProductBuildPart, fviGauge.ProductPrivatePart).CompareTo(
+												new Version(fviTarget.ProductMajorPart, fviTarget.ProductMinorPart, fviTarget.ProductBuildPart, fviTarget.ProductPrivatePart)) <= 0)
 											{
 												// Don't overwrite the gauge in the Backup folder
 												bNeedsBackup = false;
@@ -564,8 +567,9 @@ namespace GaugeExplorer
 							
 								dlg = new ConfirmDeleteDialog(gauge.Path);
 
-								// The command was shown
-								dlg.ShowDialog(m_ParentForm);
+								// The command is shown on the parent form's thread, then released
+								m_ParentForm.Invoke(new MethodInvoker(delegate { dlg.ShowDialog(m_ParentForm); }));
+								dlg.Dispose();
 								
 								// Cancel Operation
 								if(dlg.DialogResult == System.Windows.Forms.DialogResult.Abort)

@@ -181,10 +181,9 @@ namespace GaugeExplorer
 					{
 						Gauge gauge = new Gauge(strFilePath);
 						gauge.GaugeType = EGaugeType.eXMLFolder;
-						// Unlike files, folders are added without a key check, so a folder named
-						// like an already found gauge throws and ends the scan through the error
-						// path.
-						m_Gauges.Add(gauge.Name.ToLower(), gauge);
+						// Like files, the first gauge found under a name wins.
+						if (!m_Gauges.ContainsKey(gauge.Name.ToLower()))
+							m_Gauges.Add(gauge.Name.ToLower(), gauge);
 						if (CheckAbort(p_Services))
 										return;
 					}
@@ -207,7 +206,7 @@ namespace GaugeExplorer
 						MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				if(p_Services != null && p_Services.EndWorking != null)
-					AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(p_Services.EndWorking, new object[]{this, new GuiInformationServicesEventArgs(new GEException())});	// signal the error
+					AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(p_Services.EndWorking, new object[]{this, new GuiInformationServicesEventArgs(new GEException(exp))});	// signal the error
 			}
 		}
 

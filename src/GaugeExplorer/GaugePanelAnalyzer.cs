@@ -495,7 +495,12 @@ namespace GaugeExplorer
 		{
 			// Reinit counters
 			this.m_MaxMissingGauges = 0;
-			// The totals are reset, but the Used count on each Gauge is not reset here.
+			// The totals are reset, and so are the Used count and the panel list on each Gauge.
+			foreach (Gauge l_Gauge in m_GaugeCollection.Gauges.Values)
+			{
+				l_Gauge.Used = 0;
+				l_Gauge.UsedPanelfiles.Clear();
+			}
 			this.m_MaxUnusedGauges = 0;
 			this.m_MaxUnusedStandardGauges = 0;
 			this.m_MaxUsedGauges = 0;

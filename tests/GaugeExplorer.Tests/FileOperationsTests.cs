@@ -21,13 +21,17 @@ namespace GaugeExplorer.Tests
 		public void GetRelativePathCutsTheStartOrClimbsFromTheSharedPrefix()
 		{
 			Assert.Equal(@"panel\x.cfg", FileOperations.GetRelativePath(@"c:\g\panel\x.cfg", @"C:\G"));
-			Assert.Equal(@"..\aircraft\a\panel\x.gau", FileOperations.GetRelativePath(@"c:\fs\gauges", @"c:\fs\aircraft\a\panel\x.gau"));
+			Assert.Equal(@"..\aircraft\a\panel\x.gau", FileOperations.GetRelativePath(@"c:\fs\aircraft\a\panel\x.gau", @"c:\fs\gauges"));
+			// Only whole folder names count as shared.
+			Assert.Equal(@"..\panelx\x.gau", FileOperations.GetRelativePath(@"c:\g\panelx\x.gau", @"c:\g\panel"));
+			Assert.Equal(@"..\ab\x.gau", FileOperations.GetRelativePath(@"c:\g\ab\x.gau", @"c:\g\ac"));
 		}
 
 		[Fact]
 		public void GoUpAndAddWalkTheFolders()
 		{
 			Assert.Equal(@"c:\g", FileOperations.GoUp(@"c:\g\panel"));
+			Assert.Equal(@"c:\g", FileOperations.GoUp(@"c:\g\panel\"));
 			Assert.Equal(@"c:\g", FileOperations.GoUp(FileOperations.GoUp(@"c:/g/panel/x")));
 			Assert.Equal(@"c:\g\sub\x.gau", FileOperations.GetCompatiblePath(FileOperations.Add(@"c:\g", "sub", "x.gau")));
 		}

@@ -61,6 +61,48 @@ namespace GaugeExplorer.Tests
 		}
 
 		[Fact]
+		public void PanelScanKeepsOverlappingFoldersOnceAndReportsToStaticHandlers()
+		{
+			SimTree l_Tree = new SimTree();
+			GESettings.Instance.AdditionalAircraftFolders = new FolderCollection(Path.Combine(l_Tree.Root, "Aircraft", "plane"));
+			PanelCollection l_Panels = new PanelCollection();
+			s_Messages = 0;
+			Assert.Null(SimTree.Run(l_Panels, CountMessage).Exception);
+			Assert.Single(l_Panels.Panels);
+			Assert.True(s_Messages > 0);
+
+			Directory.Delete(Path.Combine(l_Tree.Root, "Aircraft"), true);
+			Assert.NotNull(SimTree.Run(l_Panels).Exception);
+		}
+
+		private static int s_Messages;
+		private static void CountMessage(object sender, GuiInformationServicesEventArgs e)
+		{
+			s_Messages++;
+		}
+
+		[Fact]
+		public void RepeatedPanelFolderScanAddsNewXmlGaugesAndPanelPathsMatchScannedGauges()
+		{
+			SimTree l_Tree = new SimTree();
+			GaugeCollection l_Gauges = new GaugeCollection();
+			l_Gauges.ShowMessage = false;
+			File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(l_Tree.Panel, "x1")).FullName, "g.xml"), "<Gauge/>");
+			l_Gauges.ScanGauges(null, l_Tree.Panel, false, true, l_Tree.Panel);
+			File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(l_Tree.Panel, "x2")).FullName, "g.xml"), "<Gauge/>");
+			l_Gauges.ScanGauges(null, l_Tree.Panel, false, true, l_Tree.Panel);
+			Assert.True(l_Gauges.Gauges.ContainsKey(@"plane\panel\x2"));
+
+			// A panel path into a Gauges subfolder names the gauge the scan found there.
+			File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(l_Tree.Gauges, "sub")).FullName, "s.gau"), "s");
+			Assert.Null(SimTree.Run(l_Gauges).Exception);
+			int l_Count = l_Gauges.Gauges.Count;
+			l_Gauges.AddGauge(@"..\Gauges\sub\s");
+			Assert.Equal(l_Count, l_Gauges.Gauges.Count);
+			Assert.True(l_Gauges.Gauges.ContainsKey(@"sub\s.gau"));
+		}
+
+		[Fact]
 		public void StopScanEndsTheGaugeScanAsAborted()
 		{
 			new SimTree();

@@ -67,6 +67,60 @@ namespace GaugeExplorer.Tests
 		}
 
 		[Fact]
+		public void InfoLogAppliesItalicAndItemFormattingToTheText()
+		{
+			using (RichTextBox l_Box = new RichTextBox())
+			using (ZalroVia.GaugeExplorer.Helper.RichTextBoxWrapper l_Log = new ZalroVia.GaugeExplorer.Helper.RichTextBoxWrapper())
+			{
+				l_Log.RichTextBoxControl = l_Box;
+				l_Log.AppendTagged("<i>slant");
+				l_Log.Append("red", new object[] { ZalroVia.GaugeExplorer.Helper.RichTextBoxWrapper.EItem.eColor, System.Drawing.Color.Red });
+				Assert.Equal("slantred", l_Box.Text);
+				l_Box.Select(0, 5);
+				Assert.True(l_Box.SelectionFont.Italic);
+				l_Box.Select(5, 3);
+				Assert.Equal(System.Drawing.Color.Red.ToArgb(), l_Box.SelectionColor.ToArgb());
+			}
+		}
+
+		/// <summary>
+		/// The layout rectangle of a scrolling item.
+		/// </summary>
+		private static System.Drawing.RectangleF Rect(ZalroVia.UserControls.ScrollingBoxItem p_Item)
+		{
+			return (System.Drawing.RectangleF)typeof(ZalroVia.UserControls.ScrollingBoxItem).GetField("rectF", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(p_Item);
+		}
+
+		[Fact]
+		public void ScrollingBoxLaysOutAssignedItemsAndScrollsOnlyOnItsThreadUntilDisposed()
+		{
+			ZalroVia.UserControls.ScrollingBox l_Box = new ZalroVia.UserControls.ScrollingBox();
+			using (Form l_Form = new Form())
+			{
+				l_Box.ScrollEnabled = false;
+				l_Box.Size = new System.Drawing.Size(200, 100);
+				l_Form.Controls.Add(l_Box);
+				l_Box.Items = new ZalroVia.UserControls.ScrollingBoxCollection();
+				l_Box.Items.Add("one");
+				l_Box.Items.Add("two");
+				l_Form.Show();
+				Application.DoEvents();
+				System.Drawing.RectangleF l_First = Rect(l_Box.Items[0]);
+				Assert.True(l_First.Height > 0);
+				Assert.Equal(l_First.Y + l_First.Height, Rect(l_Box.Items[1]).Y);
+
+				l_Box.ScrollEnabled = true;
+				Thread.Sleep(300);
+				Assert.Equal(l_First.Y, Rect(l_Box.Items[0]).Y);
+				DateTime l_End = DateTime.Now.AddSeconds(10);
+				while (Rect(l_Box.Items[0]).Y == l_First.Y && DateTime.Now < l_End)
+					Application.DoEvents();
+				Assert.True(Rect(l_Box.Items[0]).Y < l_First.Y);
+			}
+			Assert.False(l_Box.ScrollEnabled);
+		}
+
+		[Fact]
 		public void PanelDetailsSortsTheUsedColumnAsNumbers()
 		{
 			GaugeCollection l_Gauges = new GaugeCollection();

@@ -38,6 +38,21 @@ namespace GaugeExplorer.Tests
 		}
 
 		[Fact]
+		public void ClosingTheOptionsWithoutOkRestoresTheEdits()
+		{
+			SimTree l_Tree = new SimTree();
+			using (SettingsDialog l_Dialog = new SettingsDialog())
+			{
+				l_Dialog.Show();
+				System.Windows.Forms.Application.DoEvents();
+				// As the grid does, on the shared settings.
+				GESettings.Instance.BackupFolder = Path.Combine(l_Tree.Root, "nowhere");
+				l_Dialog.Close();
+			}
+			Assert.Equal(l_Tree.Backup, GESettings.Instance.BackupFolder);
+		}
+
+		[Fact]
 		public void CheckFailsAndNamesAFolderThatDoesNotExist()
 		{
 			SimTree l_Tree = new SimTree();

@@ -209,6 +209,7 @@ namespace ZalroVia.GaugeExplorer
 			SettingsDialog dlg = new SettingsDialog ();
 			dlg.SettingView = SettingsDialog.ESettingView.eMoveDelete;
 			dlg.ShowDialog(this);
+			dlg.Dispose();
 			this.DialogResult = DialogResult.None;
 		}
 

@@ -428,6 +428,7 @@ namespace ZalroVia.GaugeExplorer
 			SettingsDialog sdlg = new SettingsDialog();
 			sdlg.SettingView = SettingsDialog.ESettingView.eMoveDelete;
 			sdlg.ShowDialog( this );
+			sdlg.Dispose();
 			// The Options button has no DialogResult of its own, so resetting it to None keeps
 			// this modal dialog open after the settings dialog closes, and the user can still
 			// choose an action.

@@ -119,6 +119,8 @@ namespace ZalroVia.GaugeExplorer
 			this.m_ButtonStop.Enabled = false;
 			this.m_ButtonClose.Enabled = true;
 			this.m_ButtonOptions.Enabled = true;
+			this.buttonSelectAll.Enabled = true;
+			this.buttonDeselectAll.Enabled = true;
 		}
 
 		/// <summary>
@@ -610,6 +612,7 @@ namespace ZalroVia.GaugeExplorer
 			SettingsDialog sd = new SettingsDialog();
 			sd.SettingView = SettingsDialog.ESettingView.eMoveDelete;
 			sd.ShowDialog(this);
+			sd.Dispose();
 
 			// keep it open
 			DialogResult = DialogResult.None;

@@ -179,11 +179,12 @@ namespace ZalroVia.GaugeExplorer
 
 		private void GetFSPathFromRegistry()
 		{
+			RegistryKey k_Microsoft = null;
+			RegistryKey k_FS = null;
 			try
 			{
 				RegistryKey k_LocalMachine = Registry.LocalMachine;
-				RegistryKey k_Microsoft = k_LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft Games\Flight Simulator");
-				RegistryKey k_FS;
+				k_Microsoft = k_LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Microsoft Games\Flight Simulator");
 				// Version keys are tried newest first, 9.0 then 8.0 then 7.0, and only the first
 				// key found is read.
 				if(k_Microsoft!=null&&(k_FS = k_Microsoft.OpenSubKey("9.0")) != null)
@@ -204,6 +205,11 @@ namespace ZalroVia.GaugeExplorer
 			}
 			catch
 			{
+			}
+			finally
+			{
+				if (k_FS != null) k_FS.Close();
+				if (k_Microsoft != null) k_Microsoft.Close();
 			}
 
 		}

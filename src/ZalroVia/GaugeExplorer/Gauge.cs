@@ -119,9 +119,8 @@ namespace ZalroVia.GaugeExplorer
             }
             else if (m_GaugeLocation == EGaugeLocation.eAnyFolder)
             {
-              // Note the argument order here is reversed compared with the subfolder cases, which
-              // pass the gauge path first.
-              m_sKey = Helper.FileOperations.GetRelativePath(GESettings.Instance.GaugesFolder, m_Path);
+              // Relative to the gauges folder, e.g. "..\Aircraft\x\panel\gauge".
+              m_sKey = Helper.FileOperations.GetRelativePath(m_Path, GESettings.Instance.GaugesFolder);
             }
             else
             {
@@ -156,7 +155,7 @@ namespace ZalroVia.GaugeExplorer
             }
             else if (m_GaugeLocation == EGaugeLocation.eAnyFolder)
             {
-              m_sKey = Helper.FileOperations.GetRelativePath(GESettings.Instance.GaugesFolder, m_Path);
+              m_sKey = Helper.FileOperations.GetRelativePath(m_Path, GESettings.Instance.GaugesFolder);
             }
             else
             {

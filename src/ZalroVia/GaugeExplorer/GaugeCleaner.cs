@@ -267,13 +267,14 @@ namespace ZalroVia.GaugeExplorer
                                       }
                                       break;
                                   case GESettingsActions.EActionType.eReplaceVersion:
-                                      // Compares ProductVersion strings ordinally, not
-                                      // numerically, so "10.0" sorts before "9.0"; non-GAU files
-                                      // are always moved.
+                                      // Compares the product versions part by part as numbers, so
+                                      // "10.0" is newer than "9.0"; non-GAU files are always moved.
                                       if (FileOperations.GetExtension(sNewPath).ToUpper() == ".GAU")
                                       {
                                           FileVersionInfo newFVI = FileVersionInfo.GetVersionInfo(sNewPath);
-                                          if (enumGauge.FileVersionInfo.ProductVersion.CompareTo(newFVI.ProductVersion) <= 0)
+                                          FileVersionInfo gaugeFVI = enumGauge.FileVersionInfo;
+                                          if (new Version(gaugeFVI.ProductMajorPart, gaugeFVI.ProductMinorPart, gaugeFVI.ProductBuildPart, gaugeFVI.ProductPrivatePart).CompareTo(
+                                              new Version(newFVI.ProductMajorPart, newFVI.ProductMinorPart, newFVI.ProductBuildPart, newFVI.ProductPrivatePart)) <= 0)
                                           {
                                               bMove = false;
                                           }
@@ -445,6 +446,8 @@ namespace ZalroVia.GaugeExplorer
       public void CleaningDeleteProcedure()
     {
       int iProgress = 0;
+      // An abort ends only the run it happened in.
+      m_bSuccess = true;
 
       if (m_GuiInfo.BeginWorking != null)
       {

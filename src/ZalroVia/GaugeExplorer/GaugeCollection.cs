@@ -191,10 +191,8 @@ namespace ZalroVia.GaugeExplorer {
             Gauge g = new Gauge(AktSearch, sDir, sBaseFolder);
             g.GaugeType = EGaugeType.eXMLFolder;
             string[] pnlTemplates = Directory.GetFiles(sDir, "*.xml");
-            if(pnlTemplates.Length > 0) {
-              // Unlike the file loop, this adds without a ContainsKey check, so a folder whose key
-              // is already in the table makes Hashtable.Add throw and the catch below ends the
-              // scan.
+            // Like the file loop, the first entry found for a key wins.
+            if(pnlTemplates.Length > 0 && !m_Gauges.ContainsKey( g.Key.ToLower() )) {
               m_Gauges.Add( g.Key.ToLower() , g );
             }
             // abort check 2
@@ -212,11 +210,13 @@ namespace ZalroVia.GaugeExplorer {
           AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(p_Services.EndWorking, new object[] {this, new ZalroVia.GaugeExplorer.Helper.GuiInformationServicesEventArgs() });
         }
       } catch(Exception ex) {
+        // A nested call hands its error to the top-level call, which reports it once.
+        if(p_bRecursive) throw;
         if(m_bShowMessage) {
           System.Windows.Forms.MessageBox.Show("Error occured during scan:"+Environment.NewLine+ex.Message,"Error", System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
         }
         if(p_Services != null && p_Services.EndWorking != null) {
-          AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(p_Services.EndWorking, new Object[] {this, new ZalroVia.GaugeExplorer.Helper.GuiInformationServicesEventArgs(new ZalroVia.GaugeExplorer.Helper.GEException()) });
+          AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(p_Services.EndWorking, new Object[] {this, new ZalroVia.GaugeExplorer.Helper.GuiInformationServicesEventArgs(new ZalroVia.GaugeExplorer.Helper.GEException(ex)) });
         }
       }
     } // ScanGauges

@@ -478,8 +478,8 @@ namespace ZalroVia.GaugeExplorer
 				m_ButtonOpenPanel.Enabled = true;
 			}
 			else{
-				m_ButtonEditGraphical.Enabled = true;
-				m_ButtonOpenPanel.Enabled = true;
+				m_ButtonEditGraphical.Enabled = false;
+				m_ButtonOpenPanel.Enabled = false;
 			}
 		}
 	}

@@ -1244,6 +1244,7 @@ namespace ZalroVia.GaugeExplorer
         {
             SettingsDialog oSettingsDialog = new SettingsDialog();
             oSettingsDialog.ShowDialog(this);
+            oSettingsDialog.Dispose();
             // The Unused list depends on the settings through IsStandardGauge, so it is rebuilt
             // after the options dialog closes.
             this.RefillUnusedGaugesListView();

@@ -43,7 +43,17 @@ namespace ZalroVia.GaugeExplorer
         {
             // Reset so that an abort from an earlier scan does not stop this one at once.
             Aborted = false;
-            ScanPanels((GuiInformationServices)p_State);
+            try
+            {
+                ScanPanels((GuiInformationServices)p_State);
+            }
+            catch (Exception ex)
+            {
+                // A folder that cannot be listed ends the scan with an error for the GUI.
+                GuiInformationServices l_Services = (GuiInformationServices)p_State;
+                if (l_Services != null && l_Services.EndWorking != null)
+                    Util.InvokeDelegateOnCorrectThread(l_Services.EndWorking, this, new GuiInformationServicesEventArgs(new GEException(ex)));
+            }
         }
 
         /// <summary>
@@ -56,7 +66,7 @@ namespace ZalroVia.GaugeExplorer
             // removed do not remain.
             m_Panels.Clear();
             // The main aircraft folder is not checked for existence; if it is missing, GetFiles
-            // throws and ends the whole scan.
+            // throws and StartScan ends the scan with an error.
             ScanPanelsInFolder(GESettings.Instance.AircraftFolder, p_Services);
 
             if (p_Services != null && p_Services.WhileWorking != null)
@@ -126,9 +136,10 @@ namespace ZalroVia.GaugeExplorer
                 {
                     ZalroVia.GaugeExplorer.Panel p = new ZalroVia.GaugeExplorer.Panel(File);
                     p.ScanGauges();
-                    // Hashtable.Add throws on a duplicate key, so a path reached twice, for
-                    // instance through overlapping configured folders, throws here.
-                    m_Panels.Add(p.Key.ToLower(), p);
+                    // A path reached twice, for instance through overlapping configured folders,
+                    // is kept once, whichever separators the listing gave it.
+                    if (!m_Panels.ContainsKey(FileOperations.GetCompatiblePath(p.Key).ToLower()))
+                        m_Panels.Add(FileOperations.GetCompatiblePath(p.Key).ToLower(), p);
                 }
 
                 if (CheckAbort(p_Services)) return;

@@ -503,7 +503,8 @@ namespace ZalroVia.GaugeExplorer
 
 			// Closing first and saving afterwards still works because the handler runs on to the
 			// end. The save steps below only read the radio buttons and the instances, which stay
-			// usable after Close.
+			// usable after Close. The OK result keeps OnClosed from restoring.
+			DialogResult = DialogResult.OK;
 			Close();
 
 			if (m_SettingView == ESettingView.eAll || m_SettingView == ESettingView.eGeneral)
@@ -551,6 +552,20 @@ namespace ZalroVia.GaugeExplorer
 		private void OnCancelClick(object sender, System.EventArgs e)
 		{
 			Close();
+			if (m_SettingView == ESettingView.eAll || m_SettingView == ESettingView.eGeneral)
+				GESettings.Instance.Restore();
+			if (m_SettingView == ESettingView.eAll || m_SettingView == ESettingView.eMoveDelete)
+				GESettingsActions.Instance.Restore();
+		}
+
+		/// <summary>
+		/// Any close but OK, such as the window's close box, restores like Cancel.
+		/// </summary>
+		protected override void OnClosed(EventArgs e)
+		{
+			base.OnClosed(e);
+			if (DialogResult == DialogResult.OK)
+				return;
 			if (m_SettingView == ESettingView.eAll || m_SettingView == ESettingView.eGeneral)
 				GESettings.Instance.Restore();
 			if (m_SettingView == ESettingView.eAll || m_SettingView == ESettingView.eMoveDelete)

@@ -52,13 +52,16 @@ namespace ZalroVia.UserControls
 			m_MousePos = new Point();
 			m_StartingPositionHasBeenSetAfterHeight = false;
 
+			// Both timers raise Elapsed on the control's own thread, where painting and layout run.
 			m_Timer = new System.Timers.Timer();
+			m_Timer.SynchronizingObject = this;
 			m_Timer.Elapsed+=new System.Timers.ElapsedEventHandler(OnTimerElapsed);
 			m_Timer.Interval = 20;
 			// The clock timer runs only while automatic scrolling is off. Its 900 ms period is
 			// under one second, so a clock showing seconds still repaints at least once per second
 			// while nothing moves.
 			m_TimerDateTime = new System.Timers.Timer();
+			m_TimerDateTime.SynchronizingObject = this;
 			m_TimerDateTime.Enabled =false;
 			m_TimerDateTime.Elapsed+=new System.Timers.ElapsedEventHandler(OnTimerDateTime_Elapsed);
 			m_TimerDateTime.Interval=900;
@@ -68,7 +71,12 @@ namespace ZalroVia.UserControls
 
 		protected override void Dispose(bool disposing) 
 		{
-			// Clean up any resources being used.
+			// Clean up any resources being used; the timers stop with the control.
+			if (disposing)
+			{
+				m_Timer.Dispose();
+				m_TimerDateTime.Dispose();
+			}
 			base.Dispose (disposing);
 
 			this.Cursor = Cursors.Default;
@@ -186,6 +194,7 @@ namespace ZalroVia.UserControls
 				}
 
 			}
+			g.Dispose();
 		}
 
 		/// <summary>
@@ -250,12 +259,14 @@ namespace ZalroVia.UserControls
 		}
 
 		/// <summary>
-		/// System.Timers.Timer raises Elapsed on a thread-pool thread about every 20 ms. After
+		/// System.Timers.Timer raises Elapsed on the control's thread about every 20 ms. After
 		/// moving the items, the cursor is refreshed because a link can scroll under a mouse that
-		/// is not moving.
+		/// is not moving. Before the control has a handle there is no thread to raise it on, and
+		/// the tick is skipped, so that no handle is made on a pool thread.
 		/// </summary>
 		private void OnTimerElapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
+			if(!IsHandleCreated) return;
 			PositionItems(false,1);
 
             ScrollingBoxItem item =  GetItemOnPosition(MousePosition);
@@ -269,6 +280,7 @@ namespace ZalroVia.UserControls
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
+			base.OnPaint(e);
 			Graphics g = e.Graphics;
 
 			RectangleF clip = new RectangleF(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width, e.ClipRectangle.Height);
@@ -307,6 +319,7 @@ namespace ZalroVia.UserControls
 							workFont = new Font(workFont.FontFamily, workFont.Size, workFont.Style | FontStyle.Bold);
 						}
 						g.DrawString(item.Text, workFont, br, scrollItem.rectF, m_StringFormat);
+						if(item.Bold) workFont.Dispose();
 					}
 					else if(scrollItem.GetType() == typeof(ScrollingBoxDateTime))
 					{
@@ -319,6 +332,7 @@ namespace ZalroVia.UserControls
 							workFont = new Font(workFont.FontFamily, workFont.Size, workFont.Style | FontStyle.Bold);
 						}
 						g.DrawString(item.Text, workFont, br, scrollItem.rectF, m_StringFormat);
+						if(item.Bold) workFont.Dispose();
 					}
 					else if(scrollItem.GetType() == typeof(ScrollingBoxHyperlink))
 					{
@@ -333,6 +347,7 @@ namespace ZalroVia.UserControls
 								FontStyle.Underline);
 						}
 						g.DrawString(item.Text, workFont, br, scrollItem.rectF, m_StringFormat);
+						workFont.Dispose();
 					}
 					else if(scrollItem.GetType() == typeof(ScrollingBoxImage))
 					{
@@ -345,9 +360,10 @@ namespace ZalroVia.UserControls
 						ScrollingBoxLine item = (ScrollingBoxLine)scrollItem;
 						PointF ptl = new PointF(item.rectF.Left, item.rectF.Top);
 						PointF ptr = new PointF(item.rectF.Right, item.rectF.Top);
-						g.DrawLine(new Pen(workColor, item.Thick), ptl, ptr);
+						using(Pen pen = new Pen(workColor, item.Thick)) g.DrawLine(pen, ptl, ptr);
 					}
 				}
+				br.Dispose();
 			}
 
 			ControlPaint.DrawBorder(g, this.ClientRectangle, ControlPaint.Dark(this.BackColor), ButtonBorderStyle.Solid);
@@ -393,6 +409,7 @@ namespace ZalroVia.UserControls
 
 		protected override void OnMouseWheel(MouseEventArgs e)
 		{
+			base.OnMouseWheel(e);
 			// Remembers whether automatic scrolling was on, pauses both timers during the manual
 			// move, then restores the same state afterwards.
 			m_ScrollingEnabled = m_Timer.Enabled;
@@ -417,6 +434,7 @@ namespace ZalroVia.UserControls
 
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
+			base.OnMouseUp(e);
 			if(e.Button == MouseButtons.Right)
 			{
 				m_IsMouseDown = false;
@@ -437,6 +455,7 @@ namespace ZalroVia.UserControls
 
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
+			base.OnMouseMove(e);
 			if(!this.DesignMode)
 			{
                 if(m_IsMouseDown)
@@ -537,7 +556,9 @@ namespace ZalroVia.UserControls
 		{
 			set
 			{
+				m_ScollingItems.OnCollectionChanged -= new System.EventHandler(this.OnCollectionChanged);
 				m_ScollingItems = value;
+				m_ScollingItems.OnCollectionChanged += new System.EventHandler(this.OnCollectionChanged);
 			}
 			get
 			{
@@ -561,7 +582,7 @@ namespace ZalroVia.UserControls
 			}
 		}
 
-        [DefaultValue(StringAlignment.Far)]
+        [DefaultValue(StringAlignment.Near)]
         [Browsable(true)]
         public StringAlignment Alignment
 		{

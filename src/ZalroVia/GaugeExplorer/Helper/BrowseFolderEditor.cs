@@ -60,7 +60,8 @@ namespace ZalroVia.GaugeExplorer.Helper
                 else
                     dlgFolder.FolderPath = (string) value;
 
-                // shows custom browse dialog
+                // shows custom browse dialog, disposed once it is read
+                using (dlgFolder)
                 if(_Service.ShowDialog(dlgFolder) == DialogResult.OK)
                 {
                     if (context.PropertyDescriptor.PropertyType == typeof(FolderString))

@@ -247,6 +247,8 @@ namespace ZalroVia.GaugeExplorer.Helper
             get
             {
                 FileString adr = this.collection[index];
+                if (adr == null)
+                    return "";
                 string str;
                 // Help text for the grid, with description and path on separate lines.
                 str = "A File :" + System.Environment.NewLine + "Describtion: " + adr.Description + System.Environment.NewLine + "File: " + adr.Path;
@@ -272,8 +274,9 @@ namespace ZalroVia.GaugeExplorer.Helper
 
         public override Type PropertyType
         {
-            // Taken from the element's runtime type, so it is always FileString in practice.
-            get { return this.collection[index].GetType(); }
+            // Taken from the element's runtime type, so it is always FileString in practice; an
+            // element past the end is taken as a FileString too.
+            get { return this.collection[index] == null ? typeof(FileString) : this.collection[index].GetType(); }
         }
 
         public override void ResetValue(object component)

@@ -120,8 +120,12 @@ using System.IO;
             public static string GoUp(string p_Path)
             {
                 string sFolder = GetCompatiblePath(p_Path);
+                // A trailing separator is no part of the folder name, so it is dropped first; a
+                // drive root keeps it.
+                if (sFolder.Length > 1 && sFolder.EndsWith(DirectorySeparator) && !sFolder.EndsWith(":" + DirectorySeparator))
+                    sFolder = sFolder.Substring(0, sFolder.Length - 1);
 
-                string sStub = GetFolderName(p_Path);
+                string sStub = GetFolderName(sFolder);
                 if (sStub.Length > 0)
                 {
                     // Cuts from the normalised form, so a '/' path loses its trailing separator
@@ -295,9 +299,10 @@ using System.IO;
                 string sPath = GetCompatiblePath(p_Path);
                 string sFrom = GetCompatiblePath(p_From);
 
-                // Case-insensitive prefix test. E.g. "c:\g\panel\x.cfg" from "c:\g" gives
-                // "panel\x.cfg".
-                if (sPath.ToUpper().StartsWith(sFrom.ToUpper()))
+                // Case-insensitive prefix test on whole folders. E.g. "c:\g\panel\x.cfg" from "c:\g"
+                // gives "panel\x.cfg", while "c:\gx" is not below "c:\g".
+                string sFromFolder = (sFrom.Length == 0 || sFrom.EndsWith(DirectorySeparator)) ? sFrom : sFrom + DirectorySeparator;
+                if ((sPath + DirectorySeparator).ToUpper().StartsWith(sFromFolder.ToUpper()))
                 {
                     sPath = sPath.Substring(sFrom.Length);
                     if (sPath.StartsWith(DirectorySeparator))
@@ -305,8 +310,8 @@ using System.IO;
                 }
                 else
                 {
-                    // Collects the common leading characters. The match is by character, not by
-                    // folder, so "c:\g\ab" and "c:\g\ac" share "c:\g\a".
+                    // Collects the common leading characters, then cuts them back to the last
+                    // whole folder, so "c:\g\ab" and "c:\g\ac" share "c:\g\".
                     string sMatch = "";
                     int n;
                     for (n = 0; n < Math.Min(sPath.Length, sFrom.Length); n++)
@@ -318,22 +323,24 @@ using System.IO;
                         else
                             break;
                     }
+                    sMatch = sMatch.Substring(0, sMatch.LastIndexOf(DirectorySeparator) + 1);
 
                     // Both recursive calls take the first branch, because sMatch is a prefix of
                     // each path.
                     string s1 = GetRelativePath(sPath, sMatch);
                     string s2 = GetRelativePath(sFrom, sMatch);
 
-                    string[] arStr = s1.Split(DirectorySeparator.ToCharArray()[0]);
+                    string[] arStr = s2.Split(DirectorySeparator.ToCharArray()[0]);
                     int nLen = arStr.Length;
 
                     sPath = "";
-                    // One ".." per segment of s1. E.g. "c:\g\a\x" with "c:\g\b" gives s1 "a\x" and
-                    // s2 "b", so the result is "..\..\b".
+                    // One ".." per segment of s2, as in the first branch the result leads from
+                    // p_From to p_Path. E.g. "c:\g\a\x" from "c:\g\b" gives s1 "a\x" and s2 "b", so
+                    // the result is "..\a\x".
                     for (int i = 0; i < nLen; i++)
                         sPath = sPath + ".." + DirectorySeparator;
 
-                    sPath = sPath + s2;
+                    sPath = sPath + s1;
                 }
                 return sPath;
             }
@@ -401,9 +408,8 @@ using System.IO;
 
                     sResult = "";
                     // E.g. "c:\folder" with "..\subfolder": segments "c:" and "folder", one up, so
-                    // only "c:" is kept. If the ups reach the segment count, nothing is kept and
-                    // the result starts with '\'.
-                    for (int i = 0; i < arAbs.Length - nUps; i++)
+                    // only "c:" is kept. The first segment, the drive, is kept for any number of ups.
+                    for (int i = 0; i < Math.Max(arAbs.Length - nUps, 1); i++)
                     {
 
                         // A separator goes before every kept segment except the first, so "c:" is

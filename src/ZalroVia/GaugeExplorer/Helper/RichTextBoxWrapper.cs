@@ -218,14 +218,12 @@ namespace ZalroVia.GaugeExplorer.Helper
 					// line would then throw.
 					Font l_Font = m_RichTextBoxControl.SelectionFont;
 					FontStyle l_Style = FontStyle.Regular;
-					// The font is rebuilt only when the bold state differs. A change to italic
-					// alone does nothing here.
-					if (m_RichTextBoxControl.SelectionFont.Bold != m_Bold)
+					// The font is rebuilt only when the bold or the italic state differs.
+					if (l_Font.Bold != m_Bold || l_Font.Italic != m_Italic)
 					{
 						if (m_Bold) l_Style = FontStyle.Bold;
-						// The styles are assigned, not combined, so with both flags set the result
-						// is Italic only.
-						if (m_Italic) l_Style = FontStyle.Italic;
+						// The styles are combined, so with both flags set the text is bold italic.
+						if (m_Italic) l_Style |= FontStyle.Italic;
 						m_RichTextBoxControl.SelectionFont = 
 							new Font(l_Font.FontFamily, 
 							l_Font.Size, 
@@ -330,8 +328,8 @@ namespace ZalroVia.GaugeExplorer.Helper
 			// read as its value. It resets after every item.
 			EItem l_EItem = EItem.eNone;
 
-			// A null element throws on GetType(). Note that this overload never writes p_Text into
-			// the box.
+			// A null element throws on GetType(). The items set the formatting, then p_Text is
+			// appended with it.
 			foreach (object l_Item in p_Items)
 			{
 				// Select
@@ -339,11 +337,12 @@ namespace ZalroVia.GaugeExplorer.Helper
 				{
 					switch ((EItem)l_Item)
 					{
-						// eItalic and eNoItalic are accepted but change nothing here. Any enum
-						// value without a case is ignored.
+						// Any enum value without a case is ignored.
 						case EItem.eNoItalic:
+							Italic = false;
 							break;
 						case EItem.eItalic:
+							Italic = true;
 							break;
 						case EItem.eBold:
 							Bold = true;
@@ -357,12 +356,13 @@ namespace ZalroVia.GaugeExplorer.Helper
 						case EItem.eNoBullet:
 							SetBullet(false);
 							break;
+						// A marker is kept for the next item, which is read as its value.
 						case EItem.eColor:
 							l_EItem = EItem.eColor;
-							break;
+							continue;
 						case EItem.eFont:
 							l_EItem = EItem.eFont;
-							break;
+							continue;
 						case EItem.eNewLine:
 							NewLine();
 							break;
@@ -382,6 +382,7 @@ namespace ZalroVia.GaugeExplorer.Helper
 				// red, while {eColor, eBold, Color.Red} drops the color.
 				l_EItem = EItem.eNone;
 			}
+			Append(p_Text);
 		}
 
 		private bool HasItem(object p_Item, 
@@ -430,7 +431,7 @@ namespace ZalroVia.GaugeExplorer.Helper
 			EItem l_EItem;
 
 			// Each call takes one token off the front of l_SIn. The loop ends once a call finds
-			// neither text nor a known tag.
+			// neither text nor a tag; an unknown tag is skipped.
 			while ((l_EItem = GetNextToken(l_SIn, out l_SIn, out l_Text)) != EItem.eFinished)
 			{
 				switch (l_EItem)
@@ -475,11 +476,11 @@ namespace ZalroVia.GaugeExplorer.Helper
 					case EItem.eColorSave:
 						try
 						{
-							// The current color is saved even when the tag has no ':name' part;
-							// the color then becomes whatever FromName returns for an empty name.
+							// The current color is saved; without a ':name' part it stays the
+							// active color.
 							m_ColorSaved = m_Color;
-							Color l_Color = Color.FromName(l_Text);
-							Color = l_Color;
+							if (l_Text.Length > 0)
+								Color = Color.FromName(l_Text);
 						}
 						catch {}
 						break;
@@ -646,7 +647,8 @@ namespace ZalroVia.GaugeExplorer.Helper
 						}
 						else
 						{
-							//syntax error?
+							//syntax error? the tag is skipped
+							l_EItem = EItem.eNone;
 							break;
 						}
 					}

@@ -255,8 +255,9 @@ namespace ZalroVia.GaugeExplorer.Helper
                     (item.Path, true, imageList));
                 }catch
                 {
-                    // Falls back to the fixed images at indices 1 and 2, which the image list is
-                    // expected to already hold.
+                    // The counter follows the images actually added, then falls back to the fixed
+                    // images at indices 1 and 2, which the image list is expected to already hold.
+                    imageCount = imageList.Images.Count - 1;
                     newNode.ImageIndex = 1;
                     newNode.SelectedImageIndex = 2;
                 }
