@@ -210,12 +210,12 @@ namespace ZalroVia.GaugeExplorer {
           AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(p_Services.EndWorking, new object[] {this, new ZalroVia.GaugeExplorer.Helper.GuiInformationServicesEventArgs() });
         }
       } catch(Exception ex) {
-        // A nested call hands its error to the top-level call, which reports it once.
-        if(p_bRecursive) throw;
         if(m_bShowMessage) {
           System.Windows.Forms.MessageBox.Show("Error occured during scan:"+Environment.NewLine+ex.Message,"Error", System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
         }
-        if(p_Services != null && p_Services.EndWorking != null) {
+        // As above, only the top-level call signals the end; after a nested call's error the
+        // parent goes on with the other folders.
+        if(!p_bRecursive && p_Services != null && p_Services.EndWorking != null) {
           AsyncUIHelper.Util.InvokeDelegateOnCorrectThread(p_Services.EndWorking, new Object[] {this, new ZalroVia.GaugeExplorer.Helper.GuiInformationServicesEventArgs(new ZalroVia.GaugeExplorer.Helper.GEException(ex)) });
         }
       }
