@@ -138,8 +138,9 @@ namespace ZalroVia.GaugeExplorer
                     p.ScanGauges();
                     // A path reached twice, for instance through overlapping configured folders,
                     // is kept once, whichever separators the listing gave it.
-                    if (!m_Panels.ContainsKey(FileOperations.GetCompatiblePath(p.Key).ToLower()))
-                        m_Panels.Add(FileOperations.GetCompatiblePath(p.Key).ToLower(), p);
+                    string l_Key = FileOperations.GetCompatiblePath(p.Key).ToLower();
+                    if (!m_Panels.ContainsKey(l_Key))
+                        m_Panels.Add(l_Key, p);
                 }
 
                 if (CheckAbort(p_Services)) return;

@@ -546,20 +546,17 @@ namespace ZalroVia.GaugeExplorer
 		}
 
 		/// <summary>
-		/// Escape reaches this handler too, since this button is the form's CancelButton. It
-		/// restores only the settings groups that the current view backed up in OnLoad.
+		/// Escape reaches this handler too, since this button is the form's CancelButton. Closing
+		/// without OK makes OnClosed restore the settings groups that OnLoad backed up.
 		/// </summary>
 		private void OnCancelClick(object sender, System.EventArgs e)
 		{
 			Close();
-			if (m_SettingView == ESettingView.eAll || m_SettingView == ESettingView.eGeneral)
-				GESettings.Instance.Restore();
-			if (m_SettingView == ESettingView.eAll || m_SettingView == ESettingView.eMoveDelete)
-				GESettingsActions.Instance.Restore();
 		}
 
 		/// <summary>
-		/// Any close but OK, such as the window's close box, restores like Cancel.
+		/// Any close but OK, Cancel or the window's close box, restores only the settings groups
+		/// that the current view backed up in OnLoad.
 		/// </summary>
 		protected override void OnClosed(EventArgs e)
 		{
