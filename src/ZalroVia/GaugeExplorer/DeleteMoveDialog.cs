@@ -517,7 +517,7 @@ namespace ZalroVia.GaugeExplorer
 		{
 			// Stores the list's share of the panel height. For example, 208 / 376 gives about
 			// 0.553.
-			m_SplittFraction = (double)m_Splitter.SplitPosition / (double)m_Panel.Size.Height;
+			m_SplittFraction = (double)m_Splitter.SplitPosition / m_Panel.Size.Height;
 
 			m_ButtonStartDelete.Enabled = false;
 			m_ButtonStartMove.Enabled = false;
@@ -729,7 +729,7 @@ namespace ZalroVia.GaugeExplorer
 		private void OnSplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e)
 		{
 			if (!m_Resizing)
-				m_SplittFraction = (double)m_Splitter.SplitPosition / (double)this.m_Panel.Size.Height;
+				m_SplittFraction = (double)m_Splitter.SplitPosition / this.m_Panel.Size.Height;
 		}
 
 		private void OnSelectAll(object sender, System.EventArgs e)

@@ -138,7 +138,7 @@ namespace ZalroVia.UserControls
 						case StringAlignment.Center:
 							// Centres the image inside the padded width. For example, iWidth=200,
 							// image width 50 and Padding.Left=5 give X = 100 - 25 + 5 = 80.
-							scrollItem.rectF.X =  (((iWidth/2) - ((float)szTextSize.Width/2)) + this.Padding.Left);
+							scrollItem.rectF.X =  (((iWidth/2) - (szTextSize.Width/2)) + this.Padding.Left);
 							break;
 						case StringAlignment.Far:
 							scrollItem.rectF.X = this.Width - szTextSize.Width - this.Padding.Right;
@@ -160,7 +160,7 @@ namespace ZalroVia.UserControls
 							scrollItem.rectF.X = this.Padding.Left;
 							break;
 						case StringAlignment.Center:
-							scrollItem.rectF.X =  (((iWidth/2) - ((float)szTextSize.Width/2)) + this.Padding.Left);
+							scrollItem.rectF.X =  (((iWidth/2) - (szTextSize.Width/2)) + this.Padding.Left);
 							break;
 						case StringAlignment.Far:
 							scrollItem.rectF.X = this.Width - szTextSize.Width - this.Padding.Right;
@@ -190,7 +190,7 @@ namespace ZalroVia.UserControls
 					// Items after the first are stacked directly under their predecessor with no
 					// gap. For example, heights 20 and 30 with the first at Y=100 give Y=120 for
 					// the second item and Y=150 for the third.
-					scrollItem.rectF.Y = ((ScrollingBoxItem)m_ScollingItems[i - 1]).rectF.Y + ((ScrollingBoxItem)m_ScollingItems[i - 1]).rectF.Height;
+					scrollItem.rectF.Y = m_ScollingItems[i - 1].rectF.Y + m_ScollingItems[i - 1].rectF.Height;
 				}
 
 			}
@@ -220,11 +220,11 @@ namespace ZalroVia.UserControls
 						{
 							if(i == 0) 
 							{
-								scrollItem.rectF.Y = ((ScrollingBoxItem)m_ScollingItems[m_ScollingItems.Count - 1]).rectF.Y + this.Height + scrollItem.rectF.Height;
+								scrollItem.rectF.Y = m_ScollingItems[m_ScollingItems.Count - 1].rectF.Y + this.Height + scrollItem.rectF.Height;
 							} 
 							else 
 							{
-								scrollItem.rectF.Y = ((ScrollingBoxItem)m_ScollingItems[i - 1]).rectF.Y + ((ScrollingBoxItem)m_ScollingItems[i - 1]).rectF.Height;
+								scrollItem.rectF.Y = m_ScollingItems[i - 1].rectF.Y + m_ScollingItems[i - 1].rectF.Height;
 							}
 						}
 						else
@@ -241,11 +241,11 @@ namespace ZalroVia.UserControls
 						{
 							if(i == m_ScollingItems.Count - 1) 
 							{
-								scrollItem.rectF.Y = ((ScrollingBoxItem)m_ScollingItems[0]).rectF.Y - this.Height - scrollItem.rectF.Height;
+								scrollItem.rectF.Y = m_ScollingItems[0].rectF.Y - this.Height - scrollItem.rectF.Height;
 							} 
 							else 
 							{
-								scrollItem.rectF.Y = ((ScrollingBoxItem)m_ScollingItems[i + 1]).rectF.Y - scrollItem.rectF.Height;
+								scrollItem.rectF.Y = m_ScollingItems[i + 1].rectF.Y - scrollItem.rectF.Height;
 							}
 						}
 						else
