@@ -113,9 +113,7 @@ namespace AsyncUIHelper
             // Blocks until the result's wait handle is signalled; the cast throws for any other
             // IAsyncResult type.
             ar.AsyncWaitHandle.WaitOne();
-            object retValue = ar.MethodReturnedValue;
-
-            return retValue;
+            return ar.MethodReturnedValue;
         }
         public object Invoke(Delegate method, Object[] args)
         {

@@ -533,11 +533,9 @@ namespace ZalroVia.GaugeExplorer
 			m_ListViewUnusedGauges.Refresh();
 			m_ListViewUnusedGauges.BeginUpdate();
 
-			ArrayList unusedGauges = m_Cleaner.UnusedGauges;
-			foreach (Gauge g in unusedGauges)
+			foreach (Gauge g in m_Cleaner.UnusedGauges)
 			{   
-				string key = g.Key;
-				string[] item = new string[4] {key, g.GaugeTypeString, "", 
+				string[] item = new string[4] {g.Key, g.GaugeTypeString, "", 
 					ZalroVia.GaugeExplorer.Helper.FileOperations.GetDirname(g.Path)};
 
 				ListViewItem lvi = new ListViewItem(item);

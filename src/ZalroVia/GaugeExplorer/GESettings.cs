@@ -127,8 +127,7 @@ namespace ZalroVia.GaugeExplorer
 		{
 			get
 			{
-				string l_Folder = FileOperations.Add(m_FSPath, "Gauges");
-				return l_Folder;
+				return FileOperations.Add(m_FSPath, "Gauges");
 			}
 		}
 		[Browsable(false)]
@@ -136,8 +135,7 @@ namespace ZalroVia.GaugeExplorer
 		{
 			get
 			{
-				string l_Folder = FileOperations.Add(m_FSPath, "Aircraft");
-				return l_Folder;
+				return FileOperations.Add(m_FSPath, "Aircraft");
 			}
 		}
 		[Category("Setup")]

@@ -104,18 +104,15 @@ namespace ZalroVia.GaugeExplorer
               // Panel-subfolder keys are prefixed with the parent and folder name of the base
               // folder, so that gauges in different panels with the same relative path get
               // different keys.
-              string sKey = Helper.FileOperations.GetParentDirname(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
+              m_sKey = Helper.FileOperations.GetParentDirname(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
                 Helper.FileOperations.GetFolderName(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
                 Helper.FileOperations.GetRelativePath(m_Path, m_BaseFolder);
-
-              m_sKey = sKey;
             }
             else if (m_GaugeLocation == EGaugeLocation.ePanelFolder)
             {
-              string sKey = Helper.FileOperations.GetParentDirname(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
+              m_sKey = Helper.FileOperations.GetParentDirname(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
                 Helper.FileOperations.GetFolderName(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
                 Helper.FileOperations.GetFolderName(m_Path);
-              m_sKey = sKey;
             }
             else if (m_GaugeLocation == EGaugeLocation.eAnyFolder)
             {
@@ -135,10 +132,9 @@ namespace ZalroVia.GaugeExplorer
             }
             else if (m_GaugeLocation == EGaugeLocation.ePanelFolder)
             {
-              string sKey = Helper.FileOperations.GetParentDirname(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
+              m_sKey = Helper.FileOperations.GetParentDirname(m_BaseFolder) + Helper.FileOperations.DirectorySeparator +
                 Helper.FileOperations.GetFolderName(Helper.FileOperations.GetDirname(m_Path)) + Helper.FileOperations.DirectorySeparator +
                 Helper.FileOperations.GetFilename(m_Path);
-              m_sKey = sKey;
             }
             else if (m_GaugeLocation == EGaugeLocation.eGaugeSubfolder || m_GaugeLocation == EGaugeLocation.eBackupSubfolder)
             {

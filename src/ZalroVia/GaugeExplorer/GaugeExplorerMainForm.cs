@@ -1222,7 +1222,7 @@ namespace ZalroVia.GaugeExplorer
                 info.nShow = 1; // SW_SHOWNORMAL
 
                 // The result is not checked; a failure shows nothing to the user.
-                int result = ShellApi.ShellExecuteEx(ref info);
+                ShellApi.ShellExecuteEx(ref info);
             }
         }
         private void OnExit(object sender, System.EventArgs e)
@@ -1366,10 +1366,9 @@ namespace ZalroVia.GaugeExplorer
             bool bVersionVisible = false;
             foreach (Gauge i in m_GaugePanelAnalyzer.GaugeCollection.Gauges.Values)
             {
-                string sName = i.Name;
                 string[] m_items =
                 {
-                    sName,
+                    i.Name,
                     i.GaugeTypeString,
                     i.Used.ToString(),
                     i.UsedPanelfiles.Count.ToString(),
@@ -1596,10 +1595,9 @@ namespace ZalroVia.GaugeExplorer
             m_ListViewPanels.BeginUpdate();
             foreach (Panel i in m_GaugePanelAnalyzer.PanelCollection.Panels.Values)
             {
-                string sName = i.Name;
                 string[] m_items =
                 {
-                    sName,
+                    i.Name,
                     i.UsedGauges.Count.ToString(),
                     i.MissingGauges.Count.ToString(),
                 };
@@ -1625,10 +1623,9 @@ namespace ZalroVia.GaugeExplorer
             {
                 if (i.Used > 0)
                 {
-                    string sName = i.Name;
                     string[] m_items =
                     {
-                        sName,
+                        i.Name,
                         i.GaugeTypeString,
                         i.UsedPanelfiles.Count.ToString(),
                         i.GaugeLocationString,
@@ -1676,10 +1673,9 @@ namespace ZalroVia.GaugeExplorer
                 // offered to the cleaning step.
                 if (i.Used == 0 && !m_GaugePanelAnalyzer.IsStandardGauge(i))
                 {
-                    string sName = i.Name;
                     string[] m_items =
                     {
-                        sName,
+                        i.Name,
                         i.GaugeTypeString,
                         i.GaugeLocationString,
                         i.Path
@@ -1723,10 +1719,9 @@ namespace ZalroVia.GaugeExplorer
             foreach (Gauge i in m_GaugePanelAnalyzer.BackupGaugeCollection.Gauges.Values)
             {
 
-                string sName = i.Name;
                 string[] m_items =
                 {
-                    sName,
+                    i.Name,
                     i.GaugeTypeString
                 };
                 ListViewItem lItem = new ListViewItem(m_items);

@@ -249,11 +249,8 @@ namespace ZalroVia.GaugeExplorer.Helper
                 FileString adr = this.collection[index];
                 if (adr == null)
                     return "";
-                string str;
                 // Help text for the grid, with description and path on separate lines.
-                str = "A File :" + System.Environment.NewLine + "Describtion: " + adr.Description + System.Environment.NewLine + "File: " + adr.Path;
-
-                    return str.ToString();
+                return "A File :" + System.Environment.NewLine + "Describtion: " + adr.Description + System.Environment.NewLine + "File: " + adr.Path;
             }
         }
 
@@ -433,8 +430,7 @@ namespace ZalroVia.GaugeExplorer.Helper
             try 
             {   
                // The string constructor leaves Description null.
-               FileString adr = new FileString(s);
-              return adr;
+              return new FileString(s);
             }
             catch 
             {

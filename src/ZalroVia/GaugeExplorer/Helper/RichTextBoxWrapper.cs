@@ -465,8 +465,7 @@ namespace ZalroVia.GaugeExplorer.Helper
 						{
 							// Color.FromName does not throw on an unknown name. It gives a color
 							// whose ARGB is all zero, and that is applied as it is.
-							Color l_Color = Color.FromName(l_Text);
-							Color = l_Color;
+							Color = Color.FromName(l_Text);
 						}
 						catch {}
 						break;
@@ -492,8 +491,7 @@ namespace ZalroVia.GaugeExplorer.Helper
 						{
 							// Text that is not a number, or is empty, throws inside Convert and is
 							// swallowed, so the indent stays as it was.
-							int l_Indent = Convert.ToInt32(l_Text);
-							Indent = l_Indent;
+							Indent = Convert.ToInt32(l_Text);
 						}
 						catch {}
 						break;

@@ -173,8 +173,7 @@ namespace ZalroVia.GaugeExplorer.Helper
 					ShellFileOperation.ShellFileOperationFlags.FOF_SILENT;
 			}
 
-			bool l_bResult = l_Op.DoOperation();
-			return l_bResult;
+			return l_Op.DoOperation();
 		}
 		/// <summary>
 		/// Copy from p_From to p_To
@@ -223,9 +222,7 @@ namespace ZalroVia.GaugeExplorer.Helper
 					ShellFileOperation.ShellFileOperationFlags.FOF_SILENT;
 			}
 
-			bool l_bResult = l_Op.DoOperation();
-			
-			return l_bResult;
+			return l_Op.DoOperation();
 		}
 		/// <summary>
 		/// Delete p_File (from recycle bin)
@@ -260,8 +257,7 @@ namespace ZalroVia.GaugeExplorer.Helper
 			}
 
 
-			bool l_bResult = l_Op.DoOperation();
-			return l_bResult;
+			return l_Op.DoOperation();
 		}
 	
 	}
