@@ -14,7 +14,7 @@ namespace ZalroVia.GaugeExplorer
 	{
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.Button m_ButtonAbort;
-		private System.Windows.Forms.Button m_ButtonMoveToBackup;
+		private System.Windows.Forms.Button m_ButtonDelete;
 		private System.Windows.Forms.Button m_ButtonDoNothing;
 		private System.Windows.Forms.Button m_ButtonOptions;
 		private System.Windows.Forms.PictureBox pictureBox1;
@@ -80,7 +80,7 @@ namespace ZalroVia.GaugeExplorer
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.m_RichTextBox = new System.Windows.Forms.RichTextBox();
             this.m_ButtonAbort = new System.Windows.Forms.Button();
-            this.m_ButtonMoveToBackup = new System.Windows.Forms.Button();
+            this.m_ButtonDelete = new System.Windows.Forms.Button();
             this.m_ButtonDoNothing = new System.Windows.Forms.Button();
             this.m_ButtonOptions = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -126,15 +126,15 @@ namespace ZalroVia.GaugeExplorer
             this.m_ButtonAbort.Text = "&Abort";
             this.m_ButtonAbort.Click += new System.EventHandler(this.OnAbort);
             // 
-            // m_ButtonMoveToBackup
+            // m_ButtonDelete
             // 
-            this.m_ButtonMoveToBackup.Anchor = ((System.Windows.Forms.AnchorStyles) ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.m_ButtonMoveToBackup.Location = new System.Drawing.Point(368, 192);
-            this.m_ButtonMoveToBackup.Name = "m_ButtonMoveToBackup";
-            this.m_ButtonMoveToBackup.Size = new System.Drawing.Size(136, 23);
-            this.m_ButtonMoveToBackup.TabIndex = 2;
-            this.m_ButtonMoveToBackup.Text = "&Delete";
-            this.m_ButtonMoveToBackup.Click += new System.EventHandler(this.OnDelete);
+            this.m_ButtonDelete.Anchor = ((System.Windows.Forms.AnchorStyles) ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.m_ButtonDelete.Location = new System.Drawing.Point(368, 192);
+            this.m_ButtonDelete.Name = "m_ButtonDelete";
+            this.m_ButtonDelete.Size = new System.Drawing.Size(136, 23);
+            this.m_ButtonDelete.TabIndex = 2;
+            this.m_ButtonDelete.Text = "&Delete";
+            this.m_ButtonDelete.Click += new System.EventHandler(this.OnDelete);
             // 
             // m_ButtonDoNothing
             // 
@@ -183,7 +183,7 @@ namespace ZalroVia.GaugeExplorer
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.m_ButtonOptions);
             this.Controls.Add(this.m_ButtonDoNothing);
-            this.Controls.Add(this.m_ButtonMoveToBackup);
+            this.Controls.Add(this.m_ButtonDelete);
             this.Controls.Add(this.m_ButtonAbort);
             this.Controls.Add(this.groupBox1);
             this.Icon = ((System.Drawing.Icon) (resources.GetObject("$this.Icon")));

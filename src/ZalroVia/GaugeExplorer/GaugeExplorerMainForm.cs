@@ -1364,46 +1364,46 @@ namespace ZalroVia.GaugeExplorer
             m_ListViewGauges.Refresh();
             m_ListViewGauges.BeginUpdate();
             bool bVersionVisible = false;
-            foreach (Gauge i in m_GaugePanelAnalyzer.GaugeCollection.Gauges.Values)
+            foreach (Gauge gauge in m_GaugePanelAnalyzer.GaugeCollection.Gauges.Values)
             {
-                string[] m_items =
+                string[] sItems =
                 {
-                    i.Name,
-                    i.GaugeTypeString,
-                    i.Used.ToString(),
-                    i.UsedPanelfiles.Count.ToString(),
-                    i.GaugeLocationString,
-                    FileOperations.GetDirname(i.Path),
-                    i.FileInfo.LastWriteTime.ToString("G"),
+                    gauge.Name,
+                    gauge.GaugeTypeString,
+                    gauge.Used.ToString(),
+                    gauge.UsedPanelfiles.Count.ToString(),
+                    gauge.GaugeLocationString,
+                    FileOperations.GetDirname(gauge.Path),
+                    gauge.FileInfo.LastWriteTime.ToString("G"),
                     null,
                     null,
                     null
                 };
                 // Gauges without version info get empty strings instead of nulls in the version,
                 // company and language columns.
-                if (i.FileVersionInfo != null)
+                if (gauge.FileVersionInfo != null)
                 {
-                    m_items[7] = i.FileVersionInfo.ProductVersion;
-                    m_items[8] = i.FileVersionInfo.CompanyName;
-                    m_items[9] = i.FileVersionInfo.Language;
+                    sItems[7] = gauge.FileVersionInfo.ProductVersion;
+                    sItems[8] = gauge.FileVersionInfo.CompanyName;
+                    sItems[9] = gauge.FileVersionInfo.Language;
                     bVersionVisible = true;
                 }
                 else
                 {
-                    m_items[7] = "";
-                    m_items[8] = "";
-                    m_items[9] = "";
+                    sItems[7] = "";
+                    sItems[8] = "";
+                    sItems[9] = "";
                 }
-                ListViewItem lItem = new ListViewItem(m_items);
-                if (i.GaugeType == EGaugeType.eGaugefile)
+                ListViewItem lItem = new ListViewItem(sItems);
+                if (gauge.GaugeType == EGaugeType.eGaugefile)
                 {
                     lItem.ImageIndex = 2;
                 }
-                else if (i.GaugeType == EGaugeType.eCabinetfile)
+                else if (gauge.GaugeType == EGaugeType.eCabinetfile)
                 {
                     lItem.ImageIndex = 3;
                 }
-                else if (i.GaugeType == EGaugeType.eXMLFolder)
+                else if (gauge.GaugeType == EGaugeType.eXMLFolder)
                 {
                     lItem.ImageIndex = 4;
                 }
@@ -1413,10 +1413,10 @@ namespace ZalroVia.GaugeExplorer
                     // added, and no icon is given.
                     continue;
                 }
-                lItem.Tag = i;
+                lItem.Tag = gauge;
                 // State image 0 marks a used gauge and 1 an unused one. The Used, Unused and
                 // Missing lists use the same image list (0, 1 and 2).
-                lItem.StateImageIndex = i.Used>0? 0 : 1; 
+                lItem.StateImageIndex = gauge.Used>0? 0 : 1; 
                 m_ListViewGauges.Items.Add(lItem);
             }
             // A width of -1 sizes each column to its longest entry. The Used and Used Panelfiles
@@ -1593,17 +1593,17 @@ namespace ZalroVia.GaugeExplorer
             m_ListViewPanels.Items.Clear();
             m_ListViewPanels.Refresh();
             m_ListViewPanels.BeginUpdate();
-            foreach (Panel i in m_GaugePanelAnalyzer.PanelCollection.Panels.Values)
+            foreach (Panel panel in m_GaugePanelAnalyzer.PanelCollection.Panels.Values)
             {
-                string[] m_items =
+                string[] sItems =
                 {
-                    i.Name,
-                    i.UsedGauges.Count.ToString(),
-                    i.MissingGauges.Count.ToString(),
+                    panel.Name,
+                    panel.UsedGauges.Count.ToString(),
+                    panel.MissingGauges.Count.ToString(),
                 };
-                ListViewItem lItem = new ListViewItem(m_items);
+                ListViewItem lItem = new ListViewItem(sItems);
                 lItem.ImageIndex = 28;
-                lItem.Tag = i;
+                lItem.Tag = panel;
                 m_ListViewPanels.Items.Add(lItem);
             }
             m_ListViewPanels.Columns[0].Width = -1;
@@ -1619,28 +1619,28 @@ namespace ZalroVia.GaugeExplorer
             m_ListViewUsedGauges.Items.Clear();
             m_ListViewUsedGauges.Refresh();
             m_ListViewUsedGauges.BeginUpdate();
-            foreach (Gauge i in m_GaugePanelAnalyzer.GaugeCollection.Gauges.Values)
+            foreach (Gauge gauge in m_GaugePanelAnalyzer.GaugeCollection.Gauges.Values)
             {
-                if (i.Used > 0)
+                if (gauge.Used > 0)
                 {
-                    string[] m_items =
+                    string[] sItems =
                     {
-                        i.Name,
-                        i.GaugeTypeString,
-                        i.UsedPanelfiles.Count.ToString(),
-                        i.GaugeLocationString,
-                        i.Path
+                        gauge.Name,
+                        gauge.GaugeTypeString,
+                        gauge.UsedPanelfiles.Count.ToString(),
+                        gauge.GaugeLocationString,
+                        gauge.Path
                     };
-                    ListViewItem lItem = new ListViewItem(m_items);
-                    if (i.GaugeType == EGaugeType.eGaugefile)
+                    ListViewItem lItem = new ListViewItem(sItems);
+                    if (gauge.GaugeType == EGaugeType.eGaugefile)
                     {
                         lItem.ImageIndex = 2;
                     }
-                    else if (i.GaugeType == EGaugeType.eCabinetfile)
+                    else if (gauge.GaugeType == EGaugeType.eCabinetfile)
                     {
                         lItem.ImageIndex = 3;
                     }
-                    else if (i.GaugeType == EGaugeType.eXMLFolder)
+                    else if (gauge.GaugeType == EGaugeType.eXMLFolder)
                     {
                         lItem.ImageIndex = 4;
                     }
@@ -1648,7 +1648,7 @@ namespace ZalroVia.GaugeExplorer
                     {
                         continue;
                     }
-                    lItem.Tag = i;
+                    lItem.Tag = gauge;
                     lItem.StateImageIndex = 0;
                     m_ListViewUsedGauges.Items.Add(lItem);
                 }
@@ -1667,29 +1667,29 @@ namespace ZalroVia.GaugeExplorer
             m_ListViewUnusedGauges.Items.Clear();
             m_ListViewUnusedGauges.Refresh();
             m_ListViewUnusedGauges.BeginUpdate();
-            foreach (Gauge i in m_GaugePanelAnalyzer.GaugeCollection.Gauges.Values)
+            foreach (Gauge gauge in m_GaugePanelAnalyzer.GaugeCollection.Gauges.Values)
             {
                 // Standard gauges are never listed as unused, even with zero uses, so they are not
                 // offered to the cleaning step.
-                if (i.Used == 0 && !m_GaugePanelAnalyzer.IsStandardGauge(i))
+                if (gauge.Used == 0 && !m_GaugePanelAnalyzer.IsStandardGauge(gauge))
                 {
-                    string[] m_items =
+                    string[] sItems =
                     {
-                        i.Name,
-                        i.GaugeTypeString,
-                        i.GaugeLocationString,
-                        i.Path
+                        gauge.Name,
+                        gauge.GaugeTypeString,
+                        gauge.GaugeLocationString,
+                        gauge.Path
                     };
-                    ListViewItem lItem = new ListViewItem(m_items);
-                    if (i.GaugeType == EGaugeType.eGaugefile)
+                    ListViewItem lItem = new ListViewItem(sItems);
+                    if (gauge.GaugeType == EGaugeType.eGaugefile)
                     {
                         lItem.ImageIndex = 2;
                     }
-                    else if (i.GaugeType == EGaugeType.eCabinetfile)
+                    else if (gauge.GaugeType == EGaugeType.eCabinetfile)
                     {
                         lItem.ImageIndex = 3;
                     }
-                    else if (i.GaugeType == EGaugeType.eXMLFolder)
+                    else if (gauge.GaugeType == EGaugeType.eXMLFolder)
                     {
                         lItem.ImageIndex = 4;
                     }
@@ -1697,7 +1697,7 @@ namespace ZalroVia.GaugeExplorer
                     {
                         continue;
                     }
-                    lItem.Tag = i;
+                    lItem.Tag = gauge;
                     lItem.StateImageIndex = 1;
                     m_ListViewUnusedGauges.Items.Add(lItem);
                 }
@@ -1716,24 +1716,24 @@ namespace ZalroVia.GaugeExplorer
             m_ListViewBackuped.Items.Clear();
             m_ListViewBackuped.Refresh();
             m_ListViewBackuped.BeginUpdate();
-            foreach (Gauge i in m_GaugePanelAnalyzer.BackupGaugeCollection.Gauges.Values)
+            foreach (Gauge gauge in m_GaugePanelAnalyzer.BackupGaugeCollection.Gauges.Values)
             {
 
-                string[] m_items =
+                string[] sItems =
                 {
-                    i.Name,
-                    i.GaugeTypeString
+                    gauge.Name,
+                    gauge.GaugeTypeString
                 };
-                ListViewItem lItem = new ListViewItem(m_items);
-                if (i.GaugeType == EGaugeType.eGaugefile)
+                ListViewItem lItem = new ListViewItem(sItems);
+                if (gauge.GaugeType == EGaugeType.eGaugefile)
                 {
                     lItem.ImageIndex = 2;
                 }
-                else if (i.GaugeType == EGaugeType.eCabinetfile)
+                else if (gauge.GaugeType == EGaugeType.eCabinetfile)
                 {
                     lItem.ImageIndex = 3;
                 }
-                else if (i.GaugeType == EGaugeType.eXMLFolder)
+                else if (gauge.GaugeType == EGaugeType.eXMLFolder)
                 {
                     lItem.ImageIndex = 4;
                 }
@@ -1741,7 +1741,7 @@ namespace ZalroVia.GaugeExplorer
                 {
                     continue;
                 }
-                lItem.Tag = i;
+                lItem.Tag = gauge;
                 m_ListViewBackuped.Items.Add(lItem);
                 
             }
@@ -1764,12 +1764,12 @@ namespace ZalroVia.GaugeExplorer
             {
                 foreach (string s in p.MissingGauges.Keys)
                 {
-                    string[] m_items =
+                    string[] sItems =
                     {
                         s,
                         p.Path
                     };
-                    ListViewItem lItem = new ListViewItem(m_items);
+                    ListViewItem lItem = new ListViewItem(sItems);
                     lItem.ImageIndex = 2;
                     lItem.StateImageIndex = 2;
                     // Details, Edit and Properties act on the panel file here because the Tag is
@@ -2025,8 +2025,8 @@ namespace ZalroVia.GaugeExplorer
                     {
                         // The cast to Gauge assumes every IFsFileObject Tag in these four lists is
                         // a Gauge, which matches how the refill methods set it.
-                        Gauge ifsfo = ((Gauge)m_CurrentListView.SelectedItems[0].Tag);
-                        GaugeDetails oDetails = new GaugeDetails(ifsfo);
+                        Gauge gauge = ((Gauge)m_CurrentListView.SelectedItems[0].Tag);
+                        GaugeDetails oDetails = new GaugeDetails(gauge);
                         oDetails.ShowDialog(this);
                     }
                 }

@@ -136,7 +136,7 @@ namespace ZalroVia.GaugeExplorer
 			this.m_ButtonClose.Name = "m_ButtonClose";
 			this.m_ButtonClose.TabIndex = 0;
 			this.m_ButtonClose.Text = "&OK";
-			this.m_ButtonClose.Click += new System.EventHandler(this.OnCOKlick);
+			this.m_ButtonClose.Click += new System.EventHandler(this.OnOKClick);
 			// 
 			// m_PropertyGrid
 			// 
@@ -485,7 +485,7 @@ namespace ZalroVia.GaugeExplorer
 		}
 		#endregion
 
-		private void OnCOKlick(object sender, System.EventArgs e)
+		private void OnOKClick(object sender, System.EventArgs e)
 		{
 			string	szError;
 			// When Check fails, Yes routes through the cancel path and restores the backed-up
