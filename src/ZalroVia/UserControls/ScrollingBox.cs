@@ -427,7 +427,7 @@ namespace ZalroVia.UserControls
 			
 			// One standard wheel notch (Delta 120) gives 10 one-pixel passes. Integer division
 			// means a delta smaller than 120 in magnitude moves nothing.
-			PositionItems(true, Math.Abs(e.Delta / 120 * 10));
+			PositionItems(true, Math.Abs(e.Delta / SystemInformation.MouseWheelScrollDelta * 10));
 			m_Timer.Enabled = m_ScrollingEnabled;
 			m_TimerDateTime.Enabled = !m_ScrollingEnabled;
 		}
